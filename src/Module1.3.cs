@@ -3,6 +3,10 @@ using NativeInterop;
 
 internal unsafe partial class Module1
 {
+	private static unsafe ServerLib.CloudManager* zln;
+	private static unsafe ServerLib.DeletionManager* aafj;
+	private static unsafe ServerLib.NotificationManager* aakp;
+
 	/// <summary>
 	/// Releases the 40-byte block only when _Dealloc is true. When it is false nothing happens, so
 	/// the caller keeps ownership of the storage. The size passed to delete must match the size

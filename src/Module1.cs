@@ -1,5 +1,8 @@
 internal partial class Module1
 {
+    private static unsafe ServerLib.DriveProgressManager* mmd;
+    private static unsafe ServerLib.JobManager* nns;
+
     /// <summary>
     /// Caps count so that count * elementSize fits in 64 bits. Each caller passes about 2^64 /
     /// elementSize, for example 92233720368547758 * 200 just below 2^64. A count above the cap goes
