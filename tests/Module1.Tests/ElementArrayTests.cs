@@ -5,6 +5,24 @@ using Xunit;
 
 public unsafe class ElementArrayTests
 {
+    /// <summary>
+    /// Blocks from agjt are 32-byte aligned and those from @new only 16: of eight 4096-byte
+    /// blocks in a row from @new, every other one would be off 32.
+    /// </summary>
+    private static void AssertFromAgjt(Func<nint> allocate)
+    {
+        nint[] blocks = new nint[8];
+        for (int i = 0; i < blocks.Length; i++)
+        {
+            blocks[i] = allocate();
+            Assert.Equal(0, blocks[i] % 32);
+        }
+        foreach (nint block in blocks)
+        {
+            NativeMemory.AlignedFree((void*)block);
+        }
+    }
+
     [Fact]
     public void AllocateBntArrayTakesThePathForItsSize()
     {
@@ -14,26 +32,19 @@ public unsafe class ElementArrayTests
         Assert.True(small != null);
         NativeMemory.Free(small);
 
-        bnt* large = Module1.AllocateBntArray(null, 74ul);
-        Assert.Equal(0ul, (ulong)large % 32ul);
-        NativeMemory.AlignedFree(large);
+        AssertFromAgjt(() => (nint)Module1.AllocateBntArray(null, 74ul));
 
         Assert.Throws<OutOfMemoryException>(() => { Module1.AllocateBntArray(null, 329406144173384851ul); });
     }
 
     [Fact]
-    public void AllocateLongArraySwitchesToAlignedStorageAtExactly4096Bytes()
+    public void AllocateLongArraySwitchesToAgjtAtExactly4096Bytes()
     {
         long* small = Module1.AllocateLongArray(null, 511ul);
         Assert.True(small != null);
         NativeMemory.Free(small);
 
-        long* first = Module1.AllocateLongArray(null, 512ul);
-        long* second = Module1.AllocateLongArray(null, 512ul);
-        Assert.Equal(0ul, (ulong)first % 32ul);
-        Assert.Equal(0ul, (ulong)second % 32ul);
-        NativeMemory.AlignedFree(first);
-        NativeMemory.AlignedFree(second);
+        AssertFromAgjt(() => (nint)Module1.AllocateLongArray(null, 512ul));
     }
 
     [Fact]

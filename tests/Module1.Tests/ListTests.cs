@@ -10,14 +10,14 @@ public unsafe class ListTests
     /// </summary>
     private static void* MakeList(params long[] values)
     {
-        void** list = (void**)Native.Block();
-        void** head = (void**)Native.Block();
+        void** list = (void**)TestMemory.Block();
+        void** head = (void**)TestMemory.Block();
         head[0] = head;
         head[1] = head;
         list[0] = head;
         foreach (long value in values)
         {
-            void** node = (void**)Native.Block();
+            void** node = (void**)TestMemory.Block();
             void** last = (void**)head[1];
             node[0] = head;
             node[1] = last;
@@ -44,14 +44,14 @@ public unsafe class ListTests
     [Fact]
     public void StoreBpjHeaderMakesAnEmptyHeadThatDestroyBpaFrees()
     {
-        void* list = Native.Block();
+        void* list = TestMemory.Block();
         Module1.StoreBpjHeader((Block16Bytes011*)list);
         void** head = *(void***)list;
         Assert.True(head[0] == head);
         Assert.True(head[1] == head);
 
         Module1.DestroyBpa((bpa*)list);
-        Assert.True(Native.WasFreed(head, 88));
+        Assert.True(TestMemory.WasFreed(head, 88));
         NativeMemory.Free(list);
     }
 
@@ -113,12 +113,12 @@ public unsafe class ListTests
     [Fact]
     public void IteratorSetUpKeepsTheFirstNode()
     {
-        void* node = Native.Block();
-        void* iterator = Native.Block();
+        void* node = TestMemory.Block();
+        void* iterator = TestMemory.Block();
         Module1.InitDanFromRange((dan*)iterator, (das*)node, null);
         Assert.True(*(void**)iterator == node);
 
-        void* copy = Native.Block();
+        void* copy = TestMemory.Block();
         Module1.CopyIteratorState((NativeBlock1062*)iterator, (cxj*)copy);
         Assert.True(*(void**)copy == node);
         NativeMemory.Free(node);

@@ -7,35 +7,35 @@ public unsafe class OwnershipTests
     [Fact]
     public void DeallocateBomFreesOnlyWhenDeallocIsSet()
     {
-        void* kept = Native.Block();
+        void* kept = TestMemory.Block();
         Module1.DeallocateBom((NativeRecord1657*)kept, false);
         *(long*)kept = 42;
         Assert.Equal(42, *(long*)kept);
-        Assert.False(Native.WasFreed(kept));
+        Assert.False(TestMemory.WasFreed(kept));
         NativeMemory.Free(kept);
 
-        void* freed = Native.Block();
+        void* freed = TestMemory.Block();
         Module1.DeallocateBom((NativeRecord1657*)freed, true);
-        Assert.True(Native.WasFreed(freed));
+        Assert.True(TestMemory.WasFreed(freed));
     }
 
     [Fact]
     public void DeletePiErrorReturnsThePointerForEitherFlagBit()
     {
-        void* error = Native.Block();
+        void* error = TestMemory.Block();
         Assert.True(Module1.DeletePiError((SagePIClientNativeWrapper.Models.Error.PIError*)error, 2u) == error);
-        Assert.False(Native.WasFreed(error));
+        Assert.False(TestMemory.WasFreed(error));
         Assert.True(Module1.DeletePiError((SagePIClientNativeWrapper.Models.Error.PIError*)error, 3u) == error);
-        Assert.True(Native.WasFreed(error));
+        Assert.True(TestMemory.WasFreed(error));
     }
 
     [Fact]
     public void FreeClientFileDestroysAndFreesTheHeldObject()
     {
-        void* clientFile = Native.Block();
-        void* holder = Native.Holding(clientFile);
+        void* clientFile = TestMemory.Block();
+        void* holder = TestMemory.Holding(clientFile);
         Module1.FreeClientFile((cvm*)holder);
-        Assert.True(Native.WasFreed(clientFile));
+        Assert.True(TestMemory.WasFreed(clientFile));
         NativeMemory.Free(holder);
     }
 
@@ -56,14 +56,14 @@ public unsafe class OwnershipTests
         foreach ((string name, nint release) in releases)
         {
             var call = (delegate*<void*, void>)release;
-            void* empty = Native.Holding(null);
+            void* empty = TestMemory.Holding(null);
             call(empty);
             Assert.True(*(void**)empty == null, name);
 
-            void* owned = Native.Block();
-            void* holder = Native.Holding(owned);
+            void* owned = TestMemory.Block();
+            void* holder = TestMemory.Holding(owned);
             call(holder);
-            Assert.True(Native.WasFreed(owned), name);
+            Assert.True(TestMemory.WasFreed(owned), name);
             NativeMemory.Free(holder);
             NativeMemory.Free(empty);
         }
@@ -72,22 +72,22 @@ public unsafe class OwnershipTests
     [Fact]
     public void OfficeDataSourceOwnershipMovesAndResets()
     {
-        void* first = Native.Block();
-        var holder = (NativeBlock0572*)Native.Holding(first);
+        void* first = TestMemory.Block();
+        var holder = (NativeBlock0572*)TestMemory.Holding(first);
         Module1.MoveOfficeDataSourceOwnership(holder, holder);
         Assert.True(*(void**)holder == first);
-        Assert.False(Native.WasFreed(first));
+        Assert.False(TestMemory.WasFreed(first));
 
-        void* second = Native.Block();
-        var source = (NativeBlock0572*)Native.Holding(second);
+        void* second = TestMemory.Block();
+        var source = (NativeBlock0572*)TestMemory.Holding(second);
         Module1.MoveOfficeDataSourceOwnership(holder, source);
         Assert.True(*(void**)holder == second);
         Assert.True(*(void**)source == null);
-        Assert.True(Native.WasFreed(first));
+        Assert.True(TestMemory.WasFreed(first));
 
         Module1.ResetOfficeDataSource(holder, null);
         Assert.True(*(void**)holder == null);
-        Assert.True(Native.WasFreed(second));
+        Assert.True(TestMemory.WasFreed(second));
         NativeMemory.Free(holder);
         NativeMemory.Free(source);
     }

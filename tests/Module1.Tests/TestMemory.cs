@@ -4,7 +4,7 @@ using NativeInterop;
 /// <summary>
 /// Memory the tests make for Module1's members, and a way to tell that one of them freed it.
 /// </summary>
-internal static unsafe class Native
+internal static unsafe class TestMemory
 {
     /// <summary>
     /// Blocks the tests own are of this size, one few other callers use.
