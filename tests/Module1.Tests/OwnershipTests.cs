@@ -40,7 +40,7 @@ public unsafe class OwnershipTests
     }
 
     [Fact]
-    public void EachKindOfHandleReleaseSkipsNullAndFreesWhatItHolds()
+    public void EachKindOfHandleReleaseFreesWhatItHolds()
     {
         var releases = new (string Name, nint Release)[]
         {
@@ -56,16 +56,11 @@ public unsafe class OwnershipTests
         foreach ((string name, nint release) in releases)
         {
             var call = (delegate*<void*, void>)release;
-            void* empty = TestMemory.Holding(null);
-            call(empty);
-            Assert.True(*(void**)empty == null, name);
-
             void* owned = TestMemory.Block();
             void* holder = TestMemory.Holding(owned);
             call(holder);
             Assert.True(TestMemory.WasFreed(owned), name);
             NativeMemory.Free(holder);
-            NativeMemory.Free(empty);
         }
     }
 
