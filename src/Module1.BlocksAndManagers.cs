@@ -3,9 +3,9 @@ using NativeInterop;
 
 internal unsafe partial class Module1
 {
-	private static unsafe ServerLib.CloudManager* zln;
-	private static unsafe ServerLib.DeletionManager* aafj;
-	private static unsafe ServerLib.NotificationManager* aakp;
+	private static unsafe ServerLib.CloudManager* cloudManager;
+	private static unsafe ServerLib.DeletionManager* deletionManager;
+	private static unsafe ServerLib.NotificationManager* notificationManager;
 
 	/// <summary>
 	/// Releases the 40-byte block only when _Dealloc is true. When it is false nothing happens, so
@@ -522,7 +522,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe ServerLib.CloudManager* GetCloudManager()
 	{
-		if (zln == null)
+		if (cloudManager == null)
 		{
 			// The 560 bytes allocated here must match the size passed to delete in the finally
 			// block.
@@ -552,11 +552,11 @@ internal unsafe partial class Module1
 					delete((void*)ptr, 560uL);
 				}
 			}
-			// If new returned null, zln stays null, and the next call will try to create the
+			// If new returned null, cloudManager stays null, and the next call will try to create the
 			// manager again.
-			zln = ptr2;
+			cloudManager = ptr2;
 		}
-		return zln;
+		return cloudManager;
 	}
 
 	internal static unsafe void OnConnectionIdReleased(ServerLib.CloudManager* manager, long* connectionId)
@@ -900,7 +900,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe ServerLib.DeletionManager* GetDeletionManager()
 	{
-		if (aafj == null)
+		if (deletionManager == null)
 		{
 			ServerLib.DeletionManager* ptr = (ServerLib.DeletionManager*)@new(88uL);
 			bool flag = false;
@@ -925,9 +925,9 @@ internal unsafe partial class Module1
 					delete((void*)ptr, 88uL);
 				}
 			}
-			aafj = ptr2;
+			deletionManager = ptr2;
 		}
-		return aafj;
+		return deletionManager;
 	}
 
 	/// <summary>
@@ -1008,11 +1008,11 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Uses the same one-time creation with a 280-byte block. It is released only when azfk throws,
-	/// and is kept in aakp otherwise.
+	/// and is kept in notificationManager otherwise.
 	/// </summary>
 	internal static unsafe ServerLib.NotificationManager* GetNotificationManager()
 	{
-		if (aakp == null)
+		if (notificationManager == null)
 		{
 			ServerLib.NotificationManager* ptr = (ServerLib.NotificationManager*)@new(280uL);
 			bool flag = false;
@@ -1037,9 +1037,9 @@ internal unsafe partial class Module1
 					delete((void*)ptr, 280uL);
 				}
 			}
-			aakp = ptr2;
+			notificationManager = ptr2;
 		}
-		return aakp;
+		return notificationManager;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -1,7 +1,7 @@
 internal partial class Module1
 {
-    private static unsafe ServerLib.DriveProgressManager* mmd;
-    private static unsafe ServerLib.JobManager* nns;
+    private static unsafe ServerLib.DriveProgressManager* driveProgressManager;
+    private static unsafe ServerLib.JobManager* jobManager;
 
     /// <summary>
     /// Caps count so that count * elementSize fits in 64 bits. Each caller passes about 2^64 /
@@ -473,7 +473,7 @@ internal partial class Module1
 
     internal static unsafe ServerLib.DriveProgressManager* GetDriveProgressManager()
     {
-        if (mmd == null)
+        if (driveProgressManager == null)
         {
             ServerLib.DriveProgressManager* memory = (ServerLib.DriveProgressManager*)@new(208ul);
             bool constructed = false;
@@ -490,9 +490,9 @@ internal partial class Module1
                     delete(memory, 208ul);
                 }
             }
-            mmd = manager;
+            driveProgressManager = manager;
         }
-        return mmd;
+        return driveProgressManager;
     }
 
     internal static unsafe NativeInterop.bgz* InitBgzIterator(NativeInterop.bgz* iterator, NativeInterop.bee* element, NativeInterop._Container_base0* vector)
@@ -680,11 +680,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same lazy pattern as GetDriveProgressManager, with an 80-byte block held in nns.
+    /// Same lazy pattern as GetDriveProgressManager, with an 80-byte block held in jobManager.
     /// </summary>
     internal static unsafe ServerLib.JobManager* GetJobManager()
     {
-        if (nns == null)
+        if (jobManager == null)
         {
             ServerLib.JobManager* memory = (ServerLib.JobManager*)@new(80ul);
             bool constructed = false;
@@ -701,9 +701,9 @@ internal partial class Module1
                     delete(memory, 80ul);
                 }
             }
-            nns = manager;
+            jobManager = manager;
         }
-        return nns;
+        return jobManager;
     }
 
     internal static unsafe void DisposeJobManagerInterface(ServerLib.IJobManager* manager)
