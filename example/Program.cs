@@ -32,7 +32,7 @@ internal static unsafe class Program
         {
             fixed (char* chars = version)
             {
-                ty text = new ty { Chars = chars, Length = version.Length };
+                wstring text = new wstring { Chars = chars, Length = version.Length };
                 Console.WriteLine($"IsPreV30Client {version}: {Module1.IsPreV30Client(&text)}");
             }
         }

@@ -171,23 +171,23 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Allocates raw storage for _Count elements of 80 bytes each. The count limit is the largest
 	/// count whose byte size fits in 64 bits: 230584300921369395 * 80 is just under 2^64. A larger
-	/// count goes to ages() instead of wrapping to a small size.
+	/// count goes to ThrowBadArrayNewLength() instead of wrapping to a small size.
 	/// </summary>
 	internal static unsafe aip* AllocAipArray(aha* allocator, ulong _Count)
 	{
 		if (_Count > 230584300921369395uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 80;
 		void* ptr;
-		// Requests of 4096 bytes or more take a separate path through agjt, and smaller ones use
-		// plain new. Whatever frees the block has to use the matching path for its size. For
+		// Requests of 4096 bytes or more take a separate path through AllocateLarge, and smaller
+		// ones use plain new. Whatever frees the block has to use the matching path for its size. For
 		// example, 51 elements make 4080 bytes and use new, while 52 elements make 4160 bytes and
-		// use agjt.
+		// use AllocateLarge.
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -207,19 +207,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Uses the same size rule with 16-byte elements. 1152921504606846975 is (2^64 - 1) / 16, and a
-	/// count of 256 already reaches 4096 bytes and takes the agjt path.
+	/// count of 256 already reaches 4096 bytes and takes the AllocateLarge path.
 	/// </summary>
 	internal static unsafe NativeBlock070* AllocAepArray(cti* allocator, ulong _Count)
 	{
 		if (_Count > 1152921504606846975uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 16;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -303,19 +303,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Elements here are 104 bytes, so the limit is (2^64 - 1) / 104. Up to 39 elements (4056
-	/// bytes) use new, and 40 or more use agjt.
+	/// bytes) use new, and 40 or more use AllocateLarge.
 	/// </summary>
 	internal static unsafe cuu* AllocCuuArray(cva* allocator, ulong _Count)
 	{
 		if (_Count > 177372539170284150uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 104;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -332,13 +332,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 230584300921369395uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 80;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -355,13 +355,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 230584300921369395uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 80;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -397,13 +397,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 230584300921369395uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 80;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -501,7 +501,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee GetProviderTokenStatus(ServerLib.CloudClientTokenProvider* provider, ty* token)
+	internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee GetProviderTokenStatus(ServerLib.CloudClientTokenProvider* provider, wstring* token)
 	{
 		return axzd(provider, token);
 	}
@@ -510,7 +510,7 @@ internal unsafe partial class Module1
 	/// Accepts any old token without checking it.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ValidateOldToken(ServerLib.CloudClientTokenProvider* provider, ty* oldToken)
+	internal static unsafe bool ValidateOldToken(ServerLib.CloudClientTokenProvider* provider, wstring* oldToken)
 	{
 		return true;
 	}
@@ -606,13 +606,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 230584300921369395uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 80;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -627,19 +627,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Elements are 72 bytes and the limit is (2^64 - 1) / 72. Fifty-six elements make 4032 bytes
-	/// and use new, while fifty-seven make 4104 and use agjt.
+	/// and use new, while fifty-seven make 4104 and use AllocateLarge.
 	/// </summary>
 	internal static unsafe aim* AllocAimArray(agt* allocator, ulong _Count)
 	{
 		if (_Count > 256204778801521550uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 72;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -656,13 +656,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 256204778801521550uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 72;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -677,19 +677,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Elements are 88 bytes, so 46 elements (4048 bytes) stay on new and 47 (4136 bytes) move to
-	/// agjt.
+	/// AllocateLarge.
 	/// </summary>
 	internal static unsafe aio* AllocAioArray(agx* allocator, ulong _Count)
 	{
 		if (_Count > 209622091746699450uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 88;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -781,13 +781,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 329406144173384850uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 56;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -820,13 +820,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 153722867280912930uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 120;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -843,13 +843,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 1152921504606846975uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 16;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -869,13 +869,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 109802048057794950uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 168;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -937,13 +937,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 2305843009213693951uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 8;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -978,13 +978,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 230584300921369395uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 80;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1071,19 +1071,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Elements are 64 bytes, so 63 elements make 4032 bytes and 64 make exactly 4096, which takes
-	/// the agjt path.
+	/// the AllocateLarge path.
 	/// </summary>
 	internal static unsafe bgc* AllocBgcArray(bfy* allocator, ulong _Count)
 	{
 		if (_Count > 288230376151711743uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 64;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1121,7 +1121,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe dan* InitDanFromRange(dan* target, das* first, OpaqueBlock16Set073* last)
 	{
-		bgbe((OpaqueBlock8Set027*)target, first, last);
+		InitIteratorFromRange((OpaqueBlock8Set027*)target, first, last);
 		return target;
 	}
 
@@ -1180,19 +1180,20 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Elements are 208 bytes, so 19 elements (3952 bytes) use new and 20 (4160 bytes) use agjt.
+	/// Elements are 208 bytes, so 19 elements (3952 bytes) use new and 20 (4160 bytes) use
+	/// AllocateLarge.
 	/// </summary>
 	internal static unsafe dch* AllocDchArray(dcq* allocator, ulong _Count)
 	{
 		if (_Count > 88686269585142075uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 208;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1220,17 +1221,18 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Returns true only when left compares below _Right by agux. When it does not, the comparison
-	/// is also run the other way round, but that result is discarded and false is returned anyway.
+	/// Returns true only when left compares below _Right by CompareWideStrings. When it does not,
+	/// the comparison is also run the other way round, but that result is discarded and false is
+	/// returned anyway.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAirLessThan(NativeBlock051* left, NativeBlock051* _Right)
 	{
-		ty* right = (ty*)(*(long*)_Right);
-		if (agux((ty*)(*(long*)left), right) >= 0)
+		wstring* right = (wstring*)(*(long*)_Right);
+		if (CompareWideStrings((wstring*)(*(long*)left), right) >= 0)
 		{
-			ty* leftValue = (ty*)(*(long*)left);
-			agux((ty*)(*(long*)_Right), leftValue);
+			wstring* leftValue = (wstring*)(*(long*)left);
+			CompareWideStrings((wstring*)(*(long*)_Right), leftValue);
 			return false;
 		}
 		return true;
@@ -1243,13 +1245,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 164703072086692425uL)
 		{
-			ages();
+			ThrowBadArrayNewLength();
 		}
 		ulong num = _Count * 112;
 		void* ptr;
 		if (num >= 4096)
 		{
-			ptr = agjt(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1339,7 +1341,7 @@ internal unsafe partial class Module1
 	/// Always passes false as the last bbqo argument. The caller's result buffer is filled in place
 	/// and then returned.
 	/// </summary>
-	internal static unsafe RequestLib.REQUEST_RESULT* ExecuteRequestInto(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, ty* path, ty* token, int priorityLevel)
+	internal static unsafe RequestLib.REQUEST_RESULT* ExecuteRequestInto(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, wstring* path, wstring* token, int priorityLevel)
 	{
 		bbqo(server, result, connectionId, path, token, priorityLevel, false);
 		return result;

@@ -42,17 +42,17 @@ internal partial class Module1
         // byte size still fits in a ulong, so the multiplication below cannot wrap.
         if (_Count > 329406144173384850uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 56;
         void* result;
-        // Requests of 4096 bytes or more go through agjt and smaller non-zero ones through @new.
-        // For example, 73 elements need 73 * 56 = 4088 bytes and use @new, while 74 elements need
-        // 4144 bytes and use agjt.
+        // Requests of 4096 bytes or more go through AllocateLarge and smaller non-zero ones through
+        // @new. For example, 73 elements need 73 * 56 = 4088 bytes and use @new, while 74 elements
+        // need 4144 bytes and use AllocateLarge.
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
@@ -70,20 +70,20 @@ internal partial class Module1
 
     /// <summary>
     /// Same allocation scheme with 104-byte elements. 177372539170284150 is ulong.MaxValue / 104,
-    /// rounded down. The switch to agjt happens at 40 elements (4160 bytes).
+    /// rounded down. The switch to AllocateLarge happens at 40 elements (4160 bytes).
     /// </summary>
     internal static unsafe bnv* AllocateBnvArray(bnz* self, ulong _Count)
     {
         if (_Count > 177372539170284150uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 104;
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
@@ -135,20 +135,20 @@ internal partial class Module1
 
     /// <summary>
     /// Same allocation scheme with 48-byte elements. 384307168202282325 is ulong.MaxValue / 48,
-    /// rounded down. The switch to agjt happens at 86 elements (4128 bytes).
+    /// rounded down. The switch to AllocateLarge happens at 86 elements (4128 bytes).
     /// </summary>
     internal static unsafe RequestLib.Record* AllocateRecordArray(boa* self, ulong _Count)
     {
         if (_Count > 384307168202282325uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 48;
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
@@ -237,20 +237,20 @@ internal partial class Module1
 
     /// <summary>
     /// Same allocation scheme with 88-byte elements. 209622091746699450 is ulong.MaxValue / 88,
-    /// rounded down. The switch to agjt happens at 47 elements (4136 bytes).
+    /// rounded down. The switch to AllocateLarge happens at 47 elements (4136 bytes).
     /// </summary>
     internal static unsafe bpl* AllocateBplArray(bpp* self, ulong _Count)
     {
         if (_Count > 209622091746699450uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 88;
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
@@ -266,20 +266,20 @@ internal partial class Module1
 
     /// <summary>
     /// Same allocation scheme with 80-byte elements. 230584300921369395 is ulong.MaxValue / 80,
-    /// rounded down. The switch to agjt happens at 52 elements (4160 bytes).
+    /// rounded down. The switch to AllocateLarge happens at 52 elements (4160 bytes).
     /// </summary>
     internal static unsafe bpn* AllocateBpnArray(bpq* self, ulong _Count)
     {
         if (_Count > 230584300921369395uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 80;
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
@@ -305,20 +305,20 @@ internal partial class Module1
 
     /// <summary>
     /// Same allocation scheme with 8-byte elements. 2305843009213693951 is ulong.MaxValue / 8,
-    /// which is 2^61 - 1. The switch to agjt happens at 512 elements, exactly 4096 bytes.
+    /// which is 2^61 - 1. The switch to AllocateLarge happens at 512 elements, exactly 4096 bytes.
     /// </summary>
     internal static unsafe long* AllocateLongArray(aji* self, ulong _Count)
     {
         if (_Count > 2305843009213693951uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 8;
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
@@ -378,10 +378,10 @@ internal partial class Module1
     /// one with a single component like "29", also gives false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsPreV30Client(ty* version)
+    internal static unsafe bool IsPreV30Client(wstring* version)
     {
         Version result = null;
-        return (byte)((Version.TryParse(akug(version), out result) && result.Major < 30) ? 1 : 0) != 0;
+        return (byte)((Version.TryParse(ToManagedString(version), out result) && result.Major < 30) ? 1 : 0) != 0;
     }
 
     /// <summary>
@@ -822,14 +822,14 @@ internal partial class Module1
     {
         if (_Count > 177372539170284150uL)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
 
         ulong byteCount = _Count * 104;
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)agjt(byteCount);
+            result = (void*)AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {

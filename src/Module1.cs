@@ -6,20 +6,20 @@ internal partial class Module1
     /// <summary>
     /// Caps count so that count * elementSize fits in 64 bits. Each caller passes about 2^64 /
     /// elementSize, for example 92233720368547758 * 200 just below 2^64. A count above the cap goes
-    /// to ages() before any multiply.
+    /// to ThrowBadArrayNewLength() before any multiply.
     /// </summary>
     private static unsafe void* AllocateElements(ulong count, ulong maxCount, ulong elementSize)
     {
         if (count > maxCount)
         {
-            ages();
+            ThrowBadArrayNewLength();
         }
         ulong size = count * elementSize;
-        // Requests of 4096 bytes or more go through agjt. Smaller non-zero requests use @new. A
-        // zero count or zero size returns null without allocating.
+        // Requests of 4096 bytes or more go through AllocateLarge. Smaller non-zero requests use
+        // @new. A zero count or zero size returns null without allocating.
         if (size >= 4096ul)
         {
-            return agjt(size);
+            return AllocateLarge(size);
         }
         return size != 0ul ? @new(size) : null;
     }
@@ -354,7 +354,7 @@ internal partial class Module1
         return 0u;
     }
 
-    internal static unsafe uint NullGetRebaseResult(ServerLib.NullRebaseManager* manager, NativeInterop.ty* name)
+    internal static unsafe uint NullGetRebaseResult(ServerLib.NullRebaseManager* manager, NativeInterop.wstring* name)
     {
         return 0u;
     }
@@ -385,7 +385,7 @@ internal partial class Module1
     /// <summary>
     /// Never starts a rebase, so callers see false and should not wait for progress.
     /// </summary>
-    internal static unsafe bool NullStartRebase(ServerLib.NullRebaseManager* manager, NativeInterop.ty* first, NativeInterop.ty* second, NativeInterop.ady* options, CloudClientLib.IRebaseManager.RebaseType rebaseType)
+    internal static unsafe bool NullStartRebase(ServerLib.NullRebaseManager* manager, NativeInterop.wstring* first, NativeInterop.wstring* second, NativeInterop.ady* options, CloudClientLib.IRebaseManager.RebaseType rebaseType)
     {
         return false;
     }
@@ -567,7 +567,7 @@ internal partial class Module1
         return 0u;
     }
 
-    internal static unsafe uint FileRebaseGetResult(ServerLib.FileRebaseManager* manager, NativeInterop.ty* backupFilename)
+    internal static unsafe uint FileRebaseGetResult(ServerLib.FileRebaseManager* manager, NativeInterop.wstring* backupFilename)
     {
         return 0u;
     }
@@ -1032,7 +1032,7 @@ internal partial class Module1
     {
         // The thread starts with the callback set up by InitProgressCallback. The callback's
         // updater must outlive the thread.
-        aqcw(thread, function);
+        ConstructThread(thread, function);
         return thread;
     }
 

@@ -1,5 +1,5 @@
 // The native types that the Module1 helpers name. Only their addresses pass through this
-// library, so each is an empty struct; NativeInterop.ty, the native wide string, is the one
+// library, so each is an empty struct; NativeInterop.wstring, the native wide string, is the one
 // whose fields a replacement reads.
 
 internal struct OfficeAdapterProgressUpdater { }
@@ -493,7 +493,7 @@ namespace NativeInterop
     internal struct OpaqueBlock8Set048 { }
     internal struct OpaqueBlock8Set054 { }
     internal struct thread { }
-    internal unsafe struct ty
+    internal unsafe struct wstring
     {
         internal char* Chars;
         internal long Length;

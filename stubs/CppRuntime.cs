@@ -25,7 +25,7 @@ internal partial class Module1
     /// <summary>
     /// The path for requests of 4096 bytes or more: 32-byte aligned storage.
     /// </summary>
-    internal static unsafe void* agjt(ulong size)
+    internal static unsafe void* AllocateLarge(ulong size)
     {
         return NativeMemory.AlignedAlloc((nuint)size, 32);
     }
@@ -33,7 +33,7 @@ internal partial class Module1
     /// <summary>
     /// The array length is too large: throws and never returns.
     /// </summary>
-    internal static unsafe void ages()
+    internal static unsafe void ThrowBadArrayNewLength()
     {
         throw new OutOfMemoryException("bad array new length");
     }
@@ -59,7 +59,7 @@ internal partial class Module1
     /// <summary>
     /// The managed string of a native wide string.
     /// </summary>
-    internal static unsafe string akug(ty* value)
+    internal static unsafe string ToManagedString(wstring* value)
     {
         return new string(value->Chars, 0, (int)value->Length);
     }
@@ -67,23 +67,23 @@ internal partial class Module1
     /// <summary>
     /// Ordinal comparison of two wide strings: negative, zero or positive.
     /// </summary>
-    internal static unsafe int agux(ty* left, ty* right)
+    internal static unsafe int CompareWideStrings(wstring* left, wstring* right)
     {
-        return string.CompareOrdinal(akug(left), akug(right));
+        return string.CompareOrdinal(ToManagedString(left), ToManagedString(right));
     }
 
     /// <summary>
     /// std::thread start: plain stand-in that starts nothing, since the loop its callable runs
     /// is not in this repository.
     /// </summary>
-    internal static unsafe void aqcw(thread* thread, Native.Legacy.LegacyRecord8* function)
+    internal static unsafe void ConstructThread(thread* thread, Native.Legacy.LegacyRecord8* function)
     {
     }
 
     /// <summary>
     /// Iterator set-up: only the first element's address is kept.
     /// </summary>
-    internal static unsafe void bgbe(OpaqueBlock8Set027* target, das* first, OpaqueBlock16Set073* last)
+    internal static unsafe void InitIteratorFromRange(OpaqueBlock8Set027* target, das* first, OpaqueBlock16Set073* last)
     {
         *(long*)target = (long)first;
     }

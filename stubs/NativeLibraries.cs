@@ -393,7 +393,7 @@ internal partial class Module1
         return *(bool*)client;
     }
 
-    internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee axzd(ServerLib.CloudClientTokenProvider* provider, ty* token)
+    internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee axzd(ServerLib.CloudClientTokenProvider* provider, wstring* token)
     {
         return *(RequestLib.HttpStatusCode.eHttpStatusCodee*)provider;
     }
@@ -448,7 +448,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void bbqo(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, ty* path, ty* token, int priorityLevel, bool flag)
+    internal static unsafe void bbqo(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, wstring* path, wstring* token, int priorityLevel, bool flag)
     {
     }
 

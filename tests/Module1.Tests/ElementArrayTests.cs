@@ -6,10 +6,10 @@ using Xunit;
 public unsafe class ElementArrayTests
 {
     /// <summary>
-    /// Blocks from agjt are 32-byte aligned and those from @new only 16: of eight 4096-byte
-    /// blocks in a row from @new, every other one would be off 32.
+    /// Blocks from AllocateLarge are 32-byte aligned and those from @new only 16: of eight
+    /// 4096-byte blocks in a row from @new, every other one would be off 32.
     /// </summary>
-    private static void AssertFromAgjt(Func<nint> allocate)
+    private static void AssertFromAllocateLarge(Func<nint> allocate)
     {
         nint[] blocks = new nint[8];
         for (int i = 0; i < blocks.Length; i++)
@@ -32,19 +32,19 @@ public unsafe class ElementArrayTests
         Assert.True(small != null);
         NativeMemory.Free(small);
 
-        AssertFromAgjt(() => (nint)Module1.AllocateBntArray(null, 74ul));
+        AssertFromAllocateLarge(() => (nint)Module1.AllocateBntArray(null, 74ul));
 
         Assert.Throws<OutOfMemoryException>(() => { Module1.AllocateBntArray(null, 329406144173384851ul); });
     }
 
     [Fact]
-    public void AllocateLongArraySwitchesToAgjtAtExactly4096Bytes()
+    public void AllocateLongArraySwitchesToAllocateLargeAtExactly4096Bytes()
     {
         long* small = Module1.AllocateLongArray(null, 511ul);
         Assert.True(small != null);
         NativeMemory.Free(small);
 
-        AssertFromAgjt(() => (nint)Module1.AllocateLongArray(null, 512ul));
+        AssertFromAllocateLarge(() => (nint)Module1.AllocateLongArray(null, 512ul));
     }
 
     [Fact]

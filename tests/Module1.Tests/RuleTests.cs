@@ -7,7 +7,7 @@ public unsafe class RuleTests
 {
     private static bool IsPreV30(string version)
     {
-        ty* text = TestMemory.Text(version);
+        wstring* text = TestMemory.Text(version);
         bool result = Module1.IsPreV30Client(text);
         NativeMemory.Free(text);
         return result;
@@ -87,8 +87,8 @@ public unsafe class RuleTests
     [Fact]
     public void IsAirLessThanComparesTheHeldStrings()
     {
-        ty* apple = TestMemory.Text("apple");
-        ty* pear = TestMemory.Text("pear");
+        wstring* apple = TestMemory.Text("apple");
+        wstring* pear = TestMemory.Text("pear");
         Assert.True(Module1.IsAirLessThan((NativeBlock051*)&apple, (NativeBlock051*)&pear));
         Assert.False(Module1.IsAirLessThan((NativeBlock051*)&apple, (NativeBlock051*)&apple));
         Assert.False(Module1.IsAirLessThan((NativeBlock051*)&pear, (NativeBlock051*)&apple));

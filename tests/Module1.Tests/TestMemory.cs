@@ -46,9 +46,9 @@ internal static unsafe class TestMemory
     /// <summary>
     /// A native wide string with its characters after it; one free releases both.
     /// </summary>
-    internal static ty* Text(string value)
+    internal static wstring* Text(string value)
     {
-        ty* text = (ty*)NativeMemory.Alloc((nuint)(sizeof(ty) + value.Length * 2));
+        wstring* text = (wstring*)NativeMemory.Alloc((nuint)(sizeof(wstring) + value.Length * 2));
         text->Chars = (char*)(text + 1);
         text->Length = value.Length;
         value.CopyTo(new System.Span<char>(text->Chars, value.Length));
