@@ -762,14 +762,14 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// bfjg runs before the 88 bytes are released.
+	/// DestroyClientHandshake runs before the 88 bytes are released.
 	/// </summary>
 	internal static unsafe void FreeClientHandshake(cza* holder)
 	{
 		request.lib.models.protobuf.CLIENT_HANDSHAKE* clientHandshake = (request.lib.models.protobuf.CLIENT_HANDSHAKE*)(*(long*)holder);
 		if (clientHandshake != null)
 		{
-			bfjg(clientHandshake);
+			DestroyClientHandshake(clientHandshake);
 			delete((void*)clientHandshake, 88uL);
 		}
 	}

@@ -551,17 +551,17 @@ internal partial class Module1
     {
         if (self != other)
         {
-            // The path depends on whether besp gives the same result for both fields. When it
-            // differs, self is first handled by asga and then filled from other by asgb. When it
-            // matches, beso is used instead.
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            // The path depends on whether GetArena gives the same result for both fields. When it
+            // differs, self is first handled by Clear and then filled from other by MergeFrom. When it
+            // matches, InternalSwap is used instead.
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                asga((RepeatedPtrFieldBase*)self);
-                asgb((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -569,20 +569,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as MergeRepeatedPtrFieldsA, using asgc and asgd on the path where besp differs.
+    /// Same pattern as MergeRepeatedPtrFieldsA.
     /// </summary>
     internal static unsafe bsu* MergeRepeatedPtrFieldsB(bsu* self, bsu* other)
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                asgc((RepeatedPtrFieldBase*)self);
-                asgd((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -603,20 +603,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as MergeRepeatedPtrFieldsA, using asgi and asgj on the path where besp differs.
+    /// Same pattern as MergeRepeatedPtrFieldsA.
     /// </summary>
     internal static unsafe bst* MergeRepeatedPtrFieldsC(bst* self, bst* other)
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                asgi((RepeatedPtrFieldBase*)self);
-                asgj((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -844,22 +844,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The arguments are passed in reverse order: bfcw takes the destination first and the source
+    /// The arguments are passed in reverse order: CopyFrom takes the destination first and the source
     /// second.
     /// </summary>
     internal static unsafe void CopyEmailNotification(database.lib.models.protobuf.EmailNotification* from, database.lib.models.protobuf.EmailNotification* to)
     {
-        bfcw(to, from);
+        CopyFrom(to, from);
     }
 
     internal static unsafe void CopyBackupStatus(data.exchange.lib.models.protobuf.BackupStatus* from, data.exchange.lib.models.protobuf.BackupStatus* to)
     {
-        bfcx(to, from);
+        CopyFrom(to, from);
     }
 
     internal static unsafe void CopyError(data.exchange.lib.models.protobuf.Error* from, data.exchange.lib.models.protobuf.Error* to)
     {
-        bfcy(to, from);
+        CopyFrom(to, from);
     }
 
     internal static unsafe void DestroyBwv(NativeBlock125* self)
@@ -898,21 +898,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same merge pattern as MergeRepeatedPtrFieldsA, using atba and atbb on the path where besp
-    /// differs.
+    /// Same merge pattern as MergeRepeatedPtrFieldsA.
     /// </summary>
     internal static unsafe RefCounter* MergeRepeatedPtrFieldsD(RefCounter* self, RefCounter* other)
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                atba((RepeatedPtrFieldBase*)self);
-                atbb((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -923,14 +922,14 @@ internal partial class Module1
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                atbc((RepeatedPtrFieldBase*)self);
-                atbd((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -941,14 +940,14 @@ internal partial class Module1
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                atbe((RepeatedPtrFieldBase*)self);
-                atbf((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -959,14 +958,14 @@ internal partial class Module1
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                atbg((RepeatedPtrFieldBase*)self);
-                atbh((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -977,14 +976,14 @@ internal partial class Module1
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                atbi((RepeatedPtrFieldBase*)self);
-                atbj((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 
@@ -995,14 +994,14 @@ internal partial class Module1
     {
         if (self != other)
         {
-            if (besp((RepeatedPtrFieldBase*)self) != besp((RepeatedPtrFieldBase*)other))
+            if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
-                atbk((RepeatedPtrFieldBase*)self);
-                atbl((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                Clear((RepeatedPtrFieldBase*)self);
+                MergeFrom((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
             else
             {
-                beso((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
+                InternalSwap((RepeatedPtrFieldBase*)self, (RepeatedPtrFieldBase*)other);
             }
         }
 

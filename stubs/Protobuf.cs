@@ -9,7 +9,7 @@ internal partial class Module1
     /// <summary>
     /// The field's arena.
     /// </summary>
-    internal static unsafe void* besp(RepeatedPtrFieldBase* field)
+    internal static unsafe void* GetArena(RepeatedPtrFieldBase* field)
     {
         return *(void**)field;
     }
@@ -17,124 +17,42 @@ internal partial class Module1
     /// <summary>
     /// InternalSwap: the two fields trade everything, arenas included.
     /// </summary>
-    internal static unsafe void beso(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
+    internal static unsafe void InternalSwap(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
     {
         SwapBytes(self, other, 24);
+    }
+
+    /// <summary>
+    /// Clear: the current size becomes 0.
+    /// </summary>
+    internal static unsafe void Clear(RepeatedPtrFieldBase* field)
+    {
+        ((int*)field)[2] = 0;
     }
 
     /// <summary>
     /// MergeFrom stand-in: self takes other's sizes and element array and shares its elements,
     /// since the element messages' own copy code is not in this repository.
     /// </summary>
-    private static unsafe void ShareElements(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
+    internal static unsafe void MergeFrom(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
     {
         ((long*)self)[1] = ((long*)other)[1];
         ((long*)self)[2] = ((long*)other)[2];
     }
 
-    internal static unsafe void asga(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void asgb(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void asgc(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void asgd(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void asgi(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void asgj(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void atba(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void atbb(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void atbc(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void atbd(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void atbe(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void atbf(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void atbg(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void atbh(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void atbi(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void atbj(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void atbk(RepeatedPtrFieldBase* field)
-    {
-        ((int*)field)[2] = 0;
-    }
-
-    internal static unsafe void atbl(RepeatedPtrFieldBase* self, RepeatedPtrFieldBase* other)
-    {
-        ShareElements(self, other);
-    }
-
-    internal static unsafe void bfcw(database.lib.models.protobuf.EmailNotification* to, database.lib.models.protobuf.EmailNotification* from)
+    internal static unsafe void CopyFrom(database.lib.models.protobuf.EmailNotification* to, database.lib.models.protobuf.EmailNotification* from)
     {
     }
 
-    internal static unsafe void bfcx(data.exchange.lib.models.protobuf.BackupStatus* to, data.exchange.lib.models.protobuf.BackupStatus* from)
+    internal static unsafe void CopyFrom(data.exchange.lib.models.protobuf.BackupStatus* to, data.exchange.lib.models.protobuf.BackupStatus* from)
     {
     }
 
-    internal static unsafe void bfcy(data.exchange.lib.models.protobuf.Error* to, data.exchange.lib.models.protobuf.Error* from)
+    internal static unsafe void CopyFrom(data.exchange.lib.models.protobuf.Error* to, data.exchange.lib.models.protobuf.Error* from)
     {
     }
 
-    internal static unsafe void bfjg(request.lib.models.protobuf.CLIENT_HANDSHAKE* message)
+    internal static unsafe void DestroyClientHandshake(request.lib.models.protobuf.CLIENT_HANDSHAKE* message)
     {
     }
 }
