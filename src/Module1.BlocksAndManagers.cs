@@ -165,7 +165,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void LinkNodeToList(Block16Bytes033* node)
 	{
-		*(long*)node = (long)awvx((aha*)node);
+		*(long*)node = (long)AllocateHeadNode((aha*)node);
 	}
 
 	/// <summary>
@@ -238,17 +238,17 @@ internal unsafe partial class Module1
 
 	internal static unsafe void FreeCtyNodes(cty* nodes)
 	{
-		axbe((OpaqueBlock16Set097*)nodes, (cvc*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void FreeCubNodes(cub* nodes)
 	{
-		axbc((OpaqueBlock16Set102*)nodes, (cvb*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void FreeCucNodes(cuc* nodes)
 	{
-		axba((OpaqueBlock16Set095*)nodes, (cva*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe OpaqueBlock8Set046* InitCttNode(OpaqueBlock8Set046* iterator, cuu* _Pnode, OpaqueBlock16Set095* _Plist)
@@ -268,17 +268,17 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Overwrites the first 8 bytes of the block with the handle returned by axbk for the same
-	/// block.
+	/// Overwrites the first 8 bytes of the block with the handle returned by AllocateHeadNode for
+	/// the same block.
 	/// </summary>
 	internal static unsafe void SetCurHandle(Block16Bytes030* block)
 	{
-		*(long*)block = (long)axbk((cva*)block);
+		*(long*)block = (long)AllocateHeadNode((cva*)block);
 	}
 
 	internal static unsafe void SetCutHandle(Block16Bytes032* block)
 	{
-		*(long*)block = (long)axbn((cvc*)block);
+		*(long*)block = (long)AllocateHeadNode((cvc*)block);
 	}
 
 	internal static unsafe request.lib.models.protobuf.CLIENT_HANDSHAKE* GetClientHandshake(NativeBlock024* holder)
@@ -571,22 +571,22 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SetAfiHandle(Block16Bytes034* block)
 	{
-		*(long*)block = (long)ayhw((agr*)block);
+		*(long*)block = (long)AllocateHeadNode((agr*)block);
 	}
 
 	internal static unsafe void SetAfjHandle(Block16Bytes012* block)
 	{
-		*(long*)block = (long)ayhx((agt*)block);
+		*(long*)block = (long)AllocateHeadNode((agt*)block);
 	}
 
 	internal static unsafe void SetAfkHandle(Block16Bytes023* block)
 	{
-		*(long*)block = (long)ayhy((agv*)block);
+		*(long*)block = (long)AllocateHeadNode((agv*)block);
 	}
 
 	internal static unsafe void SetAflHandle(Block16Bytes038* block)
 	{
-		*(long*)block = (long)ayhz((agx*)block);
+		*(long*)block = (long)AllocateHeadNode((agx*)block);
 	}
 
 	/// <summary>
@@ -723,7 +723,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void FreeCylNodes(cyl* nodes)
 	{
-		ayrf((OpaqueBlock16Set078*)nodes, (cyv*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void FreeCymNodes(NativeBlock1192* nodes)
@@ -749,7 +749,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SetCyqHandle(Block16Bytes014* block)
 	{
-		*(long*)block = (long)ayrj((cyv*)block);
+		*(long*)block = (long)AllocateHeadNode((cyv*)block);
 	}
 
 	/// <summary>
@@ -958,7 +958,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void FreeCzkNodes(czk* nodes)
 	{
-		azcp((OpaqueBlock16Set100*)nodes, (czp*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	/// <summary>
@@ -1056,7 +1056,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SetBftHandle(Block16Bytes010* block)
 	{
-		*(long*)block = (long)azgk((bfy*)block);
+		*(long*)block = (long)AllocateHeadNode((bfy*)block);
 	}
 
 	internal static unsafe RequestLib.RequestManager* GetRequestManager(NativeBlock004* holder)
@@ -1149,7 +1149,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void FreeDbxNodes(dbx* nodes)
 	{
-		baaw((OpaqueBlock16Set072*)nodes, (dcq*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void ReleaseBdrHandle(NativeBlock123* handle)
@@ -1176,7 +1176,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SetDcgHandle(Block16Bytes008* block)
 	{
-		*(long*)block = (long)babb((dcq*)block);
+		*(long*)block = (long)AllocateHeadNode((dcq*)block);
 	}
 
 	/// <summary>
@@ -1304,17 +1304,17 @@ internal unsafe partial class Module1
 
 	internal static unsafe void FreeDggNodes(dgg* nodes)
 	{
-		bchx((OpaqueBlock16Set109*)nodes, (dkn*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void FreeDghNodes(dgh* nodes)
 	{
-		bchv((OpaqueBlock16Set081*)nodes, (dkl*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void FreeDgnNodes(dgn* nodes)
 	{
-		bchs((OpaqueBlock16Set108*)nodes, (dkk*)nodes);
+		DestroyList(nodes, nodes);
 	}
 
 	internal static unsafe void FreeDgoNodes(dgo* nodes)

@@ -15,8 +15,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Move assignment: assigning a block to itself returns at once, so aqjv never runs on the
-    /// source before aqkv reads from it.
+    /// Move assignment: assigning a block to itself returns at once, so ClearList never runs on the
+    /// source before SwapLists reads from it.
     /// </summary>
     internal static unsafe Block16Bytes021* MoveAssignBnr(Block16Bytes021* self, Block16Bytes021* _Right)
     {
@@ -25,10 +25,10 @@ internal partial class Module1
             return self;
         }
 
-        // Order matters: aqjv runs on self before aqkv takes the contents of _Right, so self's old
-        // contents are handled before they are overwritten.
-        aqjv(self);
-        aqkv(self, _Right);
+        // Order matters: ClearList runs on self before SwapLists takes the contents of _Right, so
+        // self's old contents are handled before they are overwritten.
+        ClearList(self);
+        SwapLists(self, _Right);
         return self;
     }
 
@@ -179,17 +179,16 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// aqzq receives the same address twice, once viewed as an OpaqueBlock16Set101 and once as a
-    /// bpq.
+    /// DestroyList receives the same address twice, once as the list and once as its allocator.
     /// </summary>
     internal static unsafe void DestroyBoz(boz* self)
     {
-        aqzq((OpaqueBlock16Set101*)self, (bpq*)self);
+        DestroyList(self, self);
     }
 
     internal static unsafe void DestroyBpa(bpa* self)
     {
-        aqzo((OpaqueBlock16Set075*)self, (bpp*)self);
+        DestroyList(self, self);
     }
 
     /// <summary>
@@ -212,8 +211,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Move assignment with a self-assignment guard, so aqyz never runs on the source before aqzu
-    /// reads from it.
+    /// Move assignment with a self-assignment guard, so ClearList never runs on the source before
+    /// SwapLists reads from it.
     /// </summary>
     internal static unsafe Block16Bytes036* MoveAssignBpk(Block16Bytes036* self, Block16Bytes036* _Right)
     {
@@ -222,17 +221,17 @@ internal partial class Module1
             return self;
         }
 
-        aqyz(self);
-        aqzu(self, _Right);
+        ClearList(self);
+        SwapLists(self, _Right);
         return self;
     }
 
     /// <summary>
-    /// Writes the pointer returned by aqzv into the first 8 bytes of the same block.
+    /// Writes the pointer returned by AllocateHeadNode into the first 8 bytes of the same block.
     /// </summary>
     internal static unsafe void StoreBpjHeader(Block16Bytes011* self)
     {
-        *(long*)self = (long)aqzv((bpp*)self);
+        *(long*)self = (long)AllocateHeadNode((bpp*)self);
     }
 
     /// <summary>

@@ -34,12 +34,12 @@ internal partial class Module1
     internal static unsafe void ReleaseBda(NativeInterop.bda* block)
     {
         // The same block is passed as both the list and its allocator view.
-        amru((NativeInterop.OpaqueBlock16Set104*)block, (NativeInterop.bdx*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void ReleaseBdb(NativeInterop.bdb* block)
     {
-        amrw((NativeInterop.OpaqueBlock16Set089*)block, (NativeInterop.bea*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void ReleaseBdc(NativeInterop.bdc* block)
@@ -133,7 +133,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseAdz(NativeInterop.adz* block)
     {
-        anam((NativeInterop.OpaqueBlock16Set091*)block, (NativeInterop.ahc*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void DisposeTokenProviderFactory(ServerLib.TokenProviderFactory* factory)
@@ -187,7 +187,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBew(NativeInterop.bew* block)
     {
-        angh((NativeInterop.OpaqueBlock16Set094*)block, (NativeInterop.bfb*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void StartSleepThread(ServerLib.DriveDatasetSleepManager* manager)
@@ -214,14 +214,14 @@ internal partial class Module1
 
     internal static unsafe NativeInterop.Block16Bytes029* AssignBex(NativeInterop.Block16Bytes029* target, NativeInterop.Block16Bytes029* right)
     {
-        // Self-assignment returns early. Otherwise angf would clear target before angi copied from
-        // that same block.
+        // Self-assignment returns early. Otherwise ClearList would clear target before CopyListNodes
+        // copied from that same block.
         if (target == right)
         {
             return target;
         }
-        angf(target);
-        angi(target, right);
+        ClearList(target);
+        CopyListNodes(target, right);
         return target;
     }
 
@@ -242,7 +242,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBfq(NativeInterop.bfq* block)
     {
-        anjh((NativeInterop.OpaqueBlock16Set074*)block, (NativeInterop.bfy*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe NativeInterop.bfv* AllocateBfv(NativeInterop.bfz* allocator, ulong count)
@@ -463,12 +463,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBgv(NativeInterop.bgv* block)
     {
-        aogl((NativeInterop.OpaqueBlock16Set106*)block, (NativeInterop.bhk*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void ReleaseBgw(NativeInterop.bgw* block)
     {
-        aogi((NativeInterop.OpaqueBlock16Set107*)block, (NativeInterop.bhj*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe ServerLib.DriveProgressManager* GetDriveProgressManager()
@@ -596,7 +596,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseAds(NativeInterop.ads* block)
     {
-        aoxe((NativeInterop.OpaqueBlock16Set071*)block, (NativeInterop.ahj*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe ServerLib.InvoicePaymentsServiceSideLogger* AssignInvoicePaymentsLogger(ServerLib.InvoicePaymentsServiceSideLogger* logger, ServerLib.InvoicePaymentsServiceSideLogger* other)
@@ -619,7 +619,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBir(NativeInterop.Block16Bytes046* block)
     {
-        apai((NativeInterop.OpaqueBlock16Set070*)block, (NativeInterop.biv*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe NativeInterop.OpaqueBlock8Set025* InitAigFromNode(NativeInterop.OpaqueBlock8Set025* iterator, NativeInterop.ahr* node, NativeInterop.OpaqueBlock16Set071* list)
@@ -661,7 +661,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseAmz(NativeInterop.amz* block)
     {
-        apen((NativeInterop.OpaqueBlock16Set082*)block, (NativeInterop.anp*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void RunJobCleanup(ServerLib.Job* pJob)
@@ -676,7 +676,7 @@ internal partial class Module1
 
     internal static unsafe void AssignAnaFromPointer(NativeInterop.Block16Bytes018* block)
     {
-        *(void**)block = aper((NativeInterop.anp*)block);
+        *(void**)block = AllocateHeadNode((NativeInterop.anp*)block);
     }
 
     /// <summary>
@@ -1058,12 +1058,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBmo(NativeInterop.bmo* block)
     {
-        aqhg((NativeInterop.OpaqueBlock16Set085*)block, (NativeInterop.bmt*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void ReleaseBnd(NativeInterop.bnd* block)
     {
-        aqko((NativeInterop.OpaqueBlock16Set077*)block, (NativeInterop.bny*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void ReleaseBne(NativeInterop.bne* block)
@@ -1073,7 +1073,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBng(NativeInterop.bng* block)
     {
-        aqkq((NativeInterop.OpaqueBlock16Set086*)block, (NativeInterop.bnz*)block);
+        DestroyList(block, block);
     }
 
     internal static unsafe void ReleaseBnk(NativeInterop.bnk* block)

@@ -134,8 +134,9 @@ internal partial class Module1
 
     /// <summary>
     /// List teardown: the nodes, then the head. A list whose head pointer is null holds nothing.
+    /// The allocator is not read.
     /// </summary>
-    private static unsafe void DestroyList(void* list)
+    internal static unsafe void DestroyList(void* list, void* allocator)
     {
         if (*(void**)list != null)
         {
@@ -146,63 +147,63 @@ internal partial class Module1
     /// <summary>
     /// List clear: the nodes are freed and the head is left empty, with a count of 0.
     /// </summary>
-    private static unsafe void ClearList(void* list)
+    internal static unsafe void ClearList(void* list)
     {
         LinkToItself(FreeNodesAfterHead(list));
         ((ulong*)list)[1] = 0ul;
     }
 
-    internal static unsafe bpl* aqzv(bpp* allocator)
+    internal static unsafe bpl* AllocateHeadNode(bpp* allocator)
     {
         return (bpl*)LinkToItself(AllocateBplArray(allocator, 1ul));
     }
 
-    internal static unsafe aip* awvx(aha* allocator)
+    internal static unsafe aip* AllocateHeadNode(aha* allocator)
     {
         return (aip*)LinkToItself(AllocAipArray(allocator, 1ul));
     }
 
-    internal static unsafe cuu* axbk(cva* allocator)
+    internal static unsafe cuu* AllocateHeadNode(cva* allocator)
     {
         return (cuu*)LinkToItself(AllocCuuArray(allocator, 1ul));
     }
 
-    internal static unsafe cuy* axbn(cvc* allocator)
+    internal static unsafe cuy* AllocateHeadNode(cvc* allocator)
     {
         return (cuy*)LinkToItself(AllocCuyArray(allocator, 1ul));
     }
 
-    internal static unsafe ail* ayhw(agr* allocator)
+    internal static unsafe ail* AllocateHeadNode(agr* allocator)
     {
         return (ail*)LinkToItself(AllocAilArray(allocator, 1ul));
     }
 
-    internal static unsafe aim* ayhx(agt* allocator)
+    internal static unsafe aim* AllocateHeadNode(agt* allocator)
     {
         return (aim*)LinkToItself(AllocAimArray(allocator, 1ul));
     }
 
-    internal static unsafe ain* ayhy(agv* allocator)
+    internal static unsafe ain* AllocateHeadNode(agv* allocator)
     {
         return (ain*)LinkToItself(AllocAinArray(allocator, 1ul));
     }
 
-    internal static unsafe aio* ayhz(agx* allocator)
+    internal static unsafe aio* AllocateHeadNode(agx* allocator)
     {
         return (aio*)LinkToItself(AllocAioArray(allocator, 1ul));
     }
 
-    internal static unsafe cys* ayrj(cyv* allocator)
+    internal static unsafe cys* AllocateHeadNode(cyv* allocator)
     {
         return (cys*)LinkToItself(AllocCysArray(allocator, 1ul));
     }
 
-    internal static unsafe bgc* azgk(bfy* allocator)
+    internal static unsafe bgc* AllocateHeadNode(bfy* allocator)
     {
         return (bgc*)LinkToItself(AllocBgcArray(allocator, 1ul));
     }
 
-    internal static unsafe dch* babb(dcq* allocator)
+    internal static unsafe dch* AllocateHeadNode(dcq* allocator)
     {
         return (dch*)LinkToItself(AllocDchArray(allocator, 1ul));
     }
@@ -210,155 +211,15 @@ internal partial class Module1
     /// <summary>
     /// No allocator for anp is in the files, so the head is a bare 16-byte node.
     /// </summary>
-    internal static unsafe void* aper(anp* allocator)
+    internal static unsafe void* AllocateHeadNode(anp* allocator)
     {
         return LinkToItself(@new(16ul));
-    }
-
-    internal static unsafe void amru(OpaqueBlock16Set104* list, bdx* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void amrw(OpaqueBlock16Set089* list, bea* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void anam(OpaqueBlock16Set091* list, ahc* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void angh(OpaqueBlock16Set094* list, bfb* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void anjh(OpaqueBlock16Set074* list, bfy* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aogi(OpaqueBlock16Set107* list, bhj* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aogl(OpaqueBlock16Set106* list, bhk* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aoxe(OpaqueBlock16Set071* list, ahj* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void apai(OpaqueBlock16Set070* list, biv* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void apen(OpaqueBlock16Set082* list, anp* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aqhg(OpaqueBlock16Set085* list, bmt* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aqko(OpaqueBlock16Set077* list, bny* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aqkq(OpaqueBlock16Set086* list, bnz* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aqzo(OpaqueBlock16Set075* list, bpp* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aqzq(OpaqueBlock16Set101* list, bpq* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void axba(OpaqueBlock16Set095* list, cva* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void axbc(OpaqueBlock16Set102* list, cvb* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void axbe(OpaqueBlock16Set097* list, cvc* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void ayrf(OpaqueBlock16Set078* list, cyv* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void azcp(OpaqueBlock16Set100* list, czp* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void baaw(OpaqueBlock16Set072* list, dcq* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void bchs(OpaqueBlock16Set108* list, dkk* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void bchv(OpaqueBlock16Set081* list, dkl* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void bchx(OpaqueBlock16Set109* list, dkn* allocator)
-    {
-        DestroyList(list);
-    }
-
-    internal static unsafe void aqjv(Block16Bytes021* list)
-    {
-        ClearList(list);
-    }
-
-    internal static unsafe void aqyz(Block16Bytes036* list)
-    {
-        ClearList(list);
-    }
-
-    internal static unsafe void angf(Block16Bytes029* list)
-    {
-        ClearList(list);
     }
 
     /// <summary>
     /// Takes the contents of _Right by swapping the two list blocks.
     /// </summary>
-    internal static unsafe void aqkv(Block16Bytes021* self, Block16Bytes021* _Right)
-    {
-        SwapBytes(self, _Right, 16);
-    }
-
-    internal static unsafe void aqzu(Block16Bytes036* self, Block16Bytes036* _Right)
+    internal static unsafe void SwapLists(void* self, void* _Right)
     {
         SwapBytes(self, _Right, 16);
     }
@@ -366,7 +227,7 @@ internal partial class Module1
     /// <summary>
     /// Appends to target a copy of each of right's 72-byte nodes, in order.
     /// </summary>
-    internal static unsafe void angi(Block16Bytes029* target, Block16Bytes029* right)
+    internal static unsafe void CopyListNodes(Block16Bytes029* target, Block16Bytes029* right)
     {
         void** head = *(void***)target;
         void** rightHead = *(void***)right;
