@@ -182,9 +182,9 @@ internal unsafe partial class Module1
 		ulong num = _Count * 80;
 		void* ptr;
 		// Requests of 4096 bytes or more take a separate path through AllocateLarge, and smaller
-		// ones use plain new. Whatever frees the block has to use the matching path for its size. For
-		// example, 51 elements make 4080 bytes and use new, while 52 elements make 4160 bytes and
-		// use AllocateLarge.
+		// ones use plain new. Whatever frees the block has to use the matching path for its size.
+		// For example, 51 elements make 4080 bytes and use new, while 52 elements make 4160 bytes
+		// and use AllocateLarge.
 		if (num >= 4096)
 		{
 			ptr = AllocateLarge(num);
@@ -288,15 +288,15 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// The holder's first 8 bytes hold the owned pointer. A null pointer means nothing is owned.
-	/// Otherwise axik runs first, and then the 160-byte storage is released, so the object is
-	/// cleaned up before its memory goes.
+	/// Otherwise DestroyClientFile runs first, and then the 160-byte storage is released, so the
+	/// object is cleaned up before its memory goes.
 	/// </summary>
 	internal static unsafe void FreeClientFile(cvm* holder)
 	{
 		ServerLib.ClientFile* clientFile = (ServerLib.ClientFile*)(*(long*)holder);
 		if (clientFile != null)
 		{
-			axik(clientFile);
+			DestroyClientFile(clientFile);
 			delete((void*)clientFile, 160uL);
 		}
 	}
@@ -425,14 +425,14 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Same ownership rule, with bexx running before the 72-byte storage is freed.
+	/// Same ownership rule, with DestroyUtilsFile running before the 72-byte storage is freed.
 	/// </summary>
 	internal static unsafe void FreeUtilsFile(cvz* holder)
 	{
 		UtilsLib.File* file = (UtilsLib.File*)(*(long*)holder);
 		if (file != null)
 		{
-			bexx(file);
+			DestroyUtilsFile(file);
 			delete((void*)file, 72uL);
 		}
 	}
@@ -533,7 +533,7 @@ internal unsafe partial class Module1
 			{
 				if (ptr != null)
 				{
-					ptr2 = ayeh(ptr);
+					ptr2 = ConstructCloudManager(ptr);
 					flag = true;
 				}
 				else
@@ -544,16 +544,17 @@ internal unsafe partial class Module1
 			}
 			finally
 			{
-				// The flag is still false only if ayeh threw. In that case the raw block is
-				// released before the exception continues, so a failed constructor does not leak
-				// it. After ayeh returns, the block belongs to the manager.
+				// The flag is still false only if ConstructCloudManager threw. In that case the raw
+				// block is released before the exception continues, so a failed constructor does
+				// not leak it. After ConstructCloudManager returns, the block belongs to the
+				// manager.
 				if (!flag)
 				{
 					delete((void*)ptr, 560uL);
 				}
 			}
-			// If new returned null, cloudManager stays null, and the next call will try to create the
-			// manager again.
+			// If new returned null, cloudManager stays null, and the next call will try to create
+			// the manager again.
 			cloudManager = ptr2;
 		}
 		return cloudManager;
@@ -590,14 +591,15 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// azlu runs before the 264 bytes are released, and a null holder does nothing.
+	/// DestroyCloudDatasetAuth runs before the 264 bytes are released, and a null holder does
+	/// nothing.
 	/// </summary>
 	internal static unsafe void FreeCloudDatasetAuth(cxz* holder)
 	{
 		ServerLib.CloudDatasetAuth* cloudDatasetAuth = (ServerLib.CloudDatasetAuth*)(*(long*)holder);
 		if (cloudDatasetAuth != null)
 		{
-			azlu(cloudDatasetAuth);
+			DestroyCloudDatasetAuth(cloudDatasetAuth);
 			delete((void*)cloudDatasetAuth, 264uL);
 		}
 	}
@@ -896,7 +898,7 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Uses the same one-time creation as GetCloudManager, with an 88-byte block that is released
-	/// only when ayzq throws.
+	/// only when ConstructDeletionManager throws.
 	/// </summary>
 	internal static unsafe ServerLib.DeletionManager* GetDeletionManager()
 	{
@@ -909,7 +911,7 @@ internal unsafe partial class Module1
 			{
 				if (ptr != null)
 				{
-					ptr2 = ayzq(ptr);
+					ptr2 = ConstructDeletionManager(ptr);
 					flag = true;
 				}
 				else
@@ -962,14 +964,14 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// azbf runs before the 88 bytes are released.
+	/// DestroyServerFile runs before the 88 bytes are released.
 	/// </summary>
 	internal static unsafe void FreeServerFile(czu* holder)
 	{
 		ServerLib.File* file = (ServerLib.File*)(*(long*)holder);
 		if (file != null)
 		{
-			azbf(file);
+			DestroyServerFile(file);
 			delete((void*)file, 88uL);
 		}
 	}
@@ -1007,8 +1009,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Uses the same one-time creation with a 280-byte block. It is released only when azfk throws,
-	/// and is kept in notificationManager otherwise.
+	/// Uses the same one-time creation with a 280-byte block. It is released only when
+	/// ConstructNotificationManager throws, and is kept in notificationManager otherwise.
 	/// </summary>
 	internal static unsafe ServerLib.NotificationManager* GetNotificationManager()
 	{
@@ -1021,7 +1023,7 @@ internal unsafe partial class Module1
 			{
 				if (ptr != null)
 				{
-					ptr2 = azfk(ptr);
+					ptr2 = ConstructNotificationManager(ptr);
 					flag = true;
 				}
 				else
@@ -1418,7 +1420,7 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Reads the owned pointer as an integer, so zero means there is nothing to free. Otherwise
-	/// aqgx runs and then the 256 bytes are released.
+	/// DestroyOrgServiceCompanyDetailsPatcher runs and then the 256 bytes are released.
 	/// </summary>
 	internal static unsafe void FreeOrgPatcher(NativeBlock0702* holder)
 	{
@@ -1426,7 +1428,7 @@ internal unsafe partial class Module1
 		if (num != 0)
 		{
 			ServerLib.OrgServiceCompanyDetailsPatcher* ptr = (ServerLib.OrgServiceCompanyDetailsPatcher*)num;
-			aqgx(ptr);
+			DestroyOrgServiceCompanyDetailsPatcher(ptr);
 			delete((void*)ptr, 256uL);
 		}
 	}
@@ -1438,7 +1440,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// aprI cleanup runs through apri first, and then the 272 bytes are released.
+	/// DestroyOffice365BackgroundTaskManager runs first, and then the 272 bytes are released.
 	/// </summary>
 	internal static unsafe void FreeOffice365Manager(NativeBlock0692* holder)
 	{
@@ -1446,7 +1448,7 @@ internal unsafe partial class Module1
 		if (num != 0)
 		{
 			ServerLib.Office365BackgroundTaskManager* ptr = (ServerLib.Office365BackgroundTaskManager*)num;
-			apri(ptr);
+			DestroyOffice365BackgroundTaskManager(ptr);
 			delete((void*)ptr, 272uL);
 		}
 	}

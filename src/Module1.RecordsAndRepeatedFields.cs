@@ -551,8 +551,8 @@ internal partial class Module1
         if (self != other)
         {
             // The path depends on whether GetArena gives the same result for both fields. When it
-            // differs, self is first handled by Clear and then filled from other by MergeFrom. When it
-            // matches, InternalSwap is used instead.
+            // differs, self is first handled by Clear and then filled from other by MergeFrom. When
+            // it matches, InternalSwap is used instead.
             if (GetArena((RepeatedPtrFieldBase*)self) != GetArena((RepeatedPtrFieldBase*)other))
             {
                 Clear((RepeatedPtrFieldBase*)self);
@@ -843,8 +843,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The arguments are passed in reverse order: CopyFrom takes the destination first and the source
-    /// second.
+    /// The arguments are passed in reverse order: CopyFrom takes the destination first and the
+    /// source second.
     /// </summary>
     internal static unsafe void CopyEmailNotification(database.lib.models.protobuf.EmailNotification* from, database.lib.models.protobuf.EmailNotification* to)
     {

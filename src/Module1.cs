@@ -94,9 +94,9 @@ internal partial class Module1
 
     internal static unsafe void* DeletePiError(SagePIClientNativeWrapper.Models.Error.PIError* error, uint flags)
     {
-        // amsn always runs. Bit 0 of flags decides whether the 136-byte storage is also freed. The
-        // pointer is returned either way, so after freeing it must not be dereferenced.
-        amsn(error);
+        // DestroyPIError always runs. Bit 0 of flags decides whether the 136-byte storage is also
+        // freed. The pointer is returned either way, so after freeing it must not be dereferenced.
+        DestroyPIError(error);
         if ((flags & 1u) != 0u)
         {
             delete(error, 136ul);
@@ -214,8 +214,8 @@ internal partial class Module1
 
     internal static unsafe NativeInterop.Block16Bytes029* AssignBex(NativeInterop.Block16Bytes029* target, NativeInterop.Block16Bytes029* right)
     {
-        // Self-assignment returns early. Otherwise ClearList would clear target before CopyListNodes
-        // copied from that same block.
+        // Self-assignment returns early. Otherwise ClearList would clear target before
+        // CopyListNodes copied from that same block.
         if (target == right)
         {
             return target;
@@ -421,12 +421,12 @@ internal partial class Module1
 
     internal static unsafe void DeleteRebaseDownloadHandle(NativeInterop.NativeBlock0622* handle)
     {
-        // The handle is emptied only logically: the pointer in it is not cleared here. anty runs
-        // before the 120-byte block is freed.
+        // The handle is emptied only logically: the pointer in it is not cleared here.
+        // DestroyRebaseDownload runs before the 120-byte block is freed.
         DynamoClientLib.RebaseDownload* download = *(DynamoClientLib.RebaseDownload**)handle;
         if (download != null)
         {
-            anty(download);
+            DestroyRebaseDownload(download);
             delete(download, 120ul);
         }
     }
@@ -480,7 +480,7 @@ internal partial class Module1
             ServerLib.DriveProgressManager* manager;
             try
             {
-                manager = memory != null ? aoes(memory) : null;
+                manager = memory != null ? ConstructDriveProgressManager(memory) : null;
                 constructed = true;
             }
             finally
@@ -691,7 +691,7 @@ internal partial class Module1
             ServerLib.JobManager* manager;
             try
             {
-                manager = memory != null ? apgu(memory) : null;
+                manager = memory != null ? ConstructJobManager(memory) : null;
                 constructed = true;
             }
             finally
@@ -754,7 +754,7 @@ internal partial class Module1
         ServerLib.MigrationSuitabilityJob* job = *(ServerLib.MigrationSuitabilityJob**)handle;
         if (job != null)
         {
-            apmp(job);
+            DestroyMigrationSuitabilityJob(job);
             delete(job, 472ul);
         }
     }
@@ -765,7 +765,7 @@ internal partial class Module1
         ServerLib.CheckDataJob* job = *(ServerLib.CheckDataJob**)handle;
         if (job != null)
         {
-            akka(job);
+            DestroyCheckDataJob(job);
             delete(job, 480ul);
         }
     }
@@ -776,7 +776,7 @@ internal partial class Module1
         ServerLib.BackupJob* job = *(ServerLib.BackupJob**)handle;
         if (job != null)
         {
-            aiyn(job);
+            DestroyBackupJob(job);
             delete(job, 576ul);
         }
     }
@@ -855,7 +855,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseMtdProgressHandler(i.MtdProgressHandler* handler)
     {
-        beye((UtilsLib.ProgressHandler*)handler);
+        DestroyProgressHandler((UtilsLib.ProgressHandler*)handler);
     }
 
     internal static unsafe ServerLib.DataExchangeDataSourceMigrator* AssignDataExchangeDataSourceMigrator(ServerLib.DataExchangeDataSourceMigrator* migrator, ServerLib.DataExchangeDataSourceMigrator* other)
@@ -894,7 +894,7 @@ internal partial class Module1
         DataExchangeLib.AppAdapters.OfficeDataSource* source = *(DataExchangeLib.AppAdapters.OfficeDataSource**)holder;
         if (source != null)
         {
-            aivf(source);
+            DestroyOfficeDataSource(source);
             delete(source, 384ul);
         }
     }
@@ -928,13 +928,14 @@ internal partial class Module1
     internal static unsafe void ResetOfficeDataSource(NativeInterop.NativeBlock0572* holder, DataExchangeLib.AppAdapters.OfficeDataSource* source)
     {
         // The new pointer is stored before the old object is torn down, so the holder never refers
-        // to a destroyed object while aivf runs. A null source just empties the holder.
+        // to a destroyed object while DestroyOfficeDataSource runs. A null source just empties the
+        // holder.
         DataExchangeLib.AppAdapters.OfficeDataSource* previous = *(DataExchangeLib.AppAdapters.OfficeDataSource**)holder;
         *(DataExchangeLib.AppAdapters.OfficeDataSource**)holder = source;
         if (previous != null)
         {
             // 384 must match the size used by AllocateOfficeDataSource.
-            aivf(previous);
+            DestroyOfficeDataSource(previous);
             delete(previous, 384ul);
         }
     }

@@ -11,27 +11,27 @@ internal partial class Module1
     /// <summary>
     /// Constructor stand-in: the block is the object.
     /// </summary>
-    internal static unsafe ServerLib.CloudManager* ayeh(ServerLib.CloudManager* block)
+    internal static unsafe ServerLib.CloudManager* ConstructCloudManager(ServerLib.CloudManager* block)
     {
         return block;
     }
 
-    internal static unsafe ServerLib.DeletionManager* ayzq(ServerLib.DeletionManager* block)
+    internal static unsafe ServerLib.DeletionManager* ConstructDeletionManager(ServerLib.DeletionManager* block)
     {
         return block;
     }
 
-    internal static unsafe ServerLib.NotificationManager* azfk(ServerLib.NotificationManager* block)
+    internal static unsafe ServerLib.NotificationManager* ConstructNotificationManager(ServerLib.NotificationManager* block)
     {
         return block;
     }
 
-    internal static unsafe ServerLib.JobManager* apgu(ServerLib.JobManager* block)
+    internal static unsafe ServerLib.JobManager* ConstructJobManager(ServerLib.JobManager* block)
     {
         return block;
     }
 
-    internal static unsafe ServerLib.DriveProgressManager* aoes(ServerLib.DriveProgressManager* block)
+    internal static unsafe ServerLib.DriveProgressManager* ConstructDriveProgressManager(ServerLib.DriveProgressManager* block)
     {
         return block;
     }
@@ -39,55 +39,55 @@ internal partial class Module1
     /// <summary>
     /// Destructor stand-in, run before the caller frees the storage.
     /// </summary>
-    internal static unsafe void aivf(DataExchangeLib.AppAdapters.OfficeDataSource* value)
+    internal static unsafe void DestroyOfficeDataSource(DataExchangeLib.AppAdapters.OfficeDataSource* value)
     {
     }
 
-    internal static unsafe void aiyn(ServerLib.BackupJob* value)
+    internal static unsafe void DestroyBackupJob(ServerLib.BackupJob* value)
     {
     }
 
-    internal static unsafe void akka(ServerLib.CheckDataJob* value)
+    internal static unsafe void DestroyCheckDataJob(ServerLib.CheckDataJob* value)
     {
     }
 
-    internal static unsafe void amsn(SagePIClientNativeWrapper.Models.Error.PIError* value)
+    internal static unsafe void DestroyPIError(SagePIClientNativeWrapper.Models.Error.PIError* value)
     {
     }
 
-    internal static unsafe void anty(DynamoClientLib.RebaseDownload* value)
+    internal static unsafe void DestroyRebaseDownload(DynamoClientLib.RebaseDownload* value)
     {
     }
 
-    internal static unsafe void apmp(ServerLib.MigrationSuitabilityJob* value)
+    internal static unsafe void DestroyMigrationSuitabilityJob(ServerLib.MigrationSuitabilityJob* value)
     {
     }
 
-    internal static unsafe void apri(ServerLib.Office365BackgroundTaskManager* value)
+    internal static unsafe void DestroyOffice365BackgroundTaskManager(ServerLib.Office365BackgroundTaskManager* value)
     {
     }
 
-    internal static unsafe void aqgx(ServerLib.OrgServiceCompanyDetailsPatcher* value)
+    internal static unsafe void DestroyOrgServiceCompanyDetailsPatcher(ServerLib.OrgServiceCompanyDetailsPatcher* value)
     {
     }
 
-    internal static unsafe void axik(ServerLib.ClientFile* value)
+    internal static unsafe void DestroyClientFile(ServerLib.ClientFile* value)
     {
     }
 
-    internal static unsafe void azbf(ServerLib.File* value)
+    internal static unsafe void DestroyServerFile(ServerLib.File* value)
     {
     }
 
-    internal static unsafe void azlu(ServerLib.CloudDatasetAuth* value)
+    internal static unsafe void DestroyCloudDatasetAuth(ServerLib.CloudDatasetAuth* value)
     {
     }
 
-    internal static unsafe void bexx(UtilsLib.File* value)
+    internal static unsafe void DestroyUtilsFile(UtilsLib.File* value)
     {
     }
 
-    internal static unsafe void beye(UtilsLib.ProgressHandler* value)
+    internal static unsafe void DestroyProgressHandler(UtilsLib.ProgressHandler* value)
     {
     }
 
