@@ -181,10 +181,10 @@ internal unsafe partial class Module1
 		}
 		ulong num = _Count * 80;
 		void* ptr;
-		// Requests of 4096 bytes or more take a separate path through AllocateLarge, and smaller
-		// ones use plain new. Whatever frees the block has to use the matching path for its size.
-		// For example, 51 elements make 4080 bytes and use new, while 52 elements make 4160 bytes
-		// and use AllocateLarge.
+		// Requests of 4096 bytes or more go through AllocateLarge, and smaller ones use
+		// plain new. Whatever frees the block has to use the matching path for its size. For
+		// example, 51 elements make 4080 bytes and use new, while 52 elements make 4160 bytes and
+		// use AllocateLarge.
 		if (num >= 4096)
 		{
 			ptr = AllocateLarge(num);
@@ -268,8 +268,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Overwrites the first 8 bytes of the block with the handle returned by AllocateHeadNode for
-	/// the same block.
+	/// Overwrites the block's first 8 bytes with the handle AllocateHeadNode returns for the same
+	/// block.
 	/// </summary>
 	internal static unsafe void SetCurHandle(Block16Bytes030* block)
 	{
@@ -288,8 +288,8 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// The holder's first 8 bytes hold the owned pointer. A null pointer means nothing is owned.
-	/// Otherwise DestroyClientFile runs first, and then the 160-byte storage is released, so the
-	/// object is cleaned up before its memory goes.
+	/// Otherwise DestroyClientFile runs, then the 160-byte storage is released, so the object is
+	/// cleaned up before its memory goes.
 	/// </summary>
 	internal static unsafe void FreeClientFile(cvm* holder)
 	{
@@ -544,17 +544,16 @@ internal unsafe partial class Module1
 			}
 			finally
 			{
-				// The flag is still false only if ConstructCloudManager threw. In that case the raw
-				// block is released before the exception continues, so a failed constructor does
-				// not leak it. After ConstructCloudManager returns, the block belongs to the
-				// manager.
+				// The flag stays false only if ConstructCloudManager threw. Then the raw block is
+				// released before the exception continues, so a failed constructor does not leak
+				// it. After ConstructCloudManager returns, the block belongs to the manager.
 				if (!flag)
 				{
 					delete((void*)ptr, 560uL);
 				}
 			}
-			// If new returned null, cloudManager stays null, and the next call will try to create
-			// the manager again.
+			// If new returned null, cloudManager stays null; the next call will try to create the
+			// manager again.
 			cloudManager = ptr2;
 		}
 		return cloudManager;
@@ -1223,9 +1222,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Returns true only when left compares below _Right by CompareWideStrings. When it does not,
-	/// the comparison is also run the other way round, but that result is discarded and false is
-	/// returned anyway.
+	/// True only when CompareWideStrings puts left below _Right. When it does not, the comparison
+	/// is also run the other way round, but that result is discarded and false is returned anyway.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAirLessThan(NativeBlock051* left, NativeBlock051* _Right)

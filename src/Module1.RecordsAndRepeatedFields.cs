@@ -25,8 +25,8 @@ internal partial class Module1
             return self;
         }
 
-        // Order matters: ClearList runs on self before SwapLists takes the contents of _Right, so
-        // self's old contents are handled before they are overwritten.
+        // Order matters: ClearList runs on self before SwapLists takes from _Right, so self's old
+        // contents are handled before they are overwritten.
         ClearList(self);
         SwapLists(self, _Right);
         return self;
@@ -47,9 +47,9 @@ internal partial class Module1
 
         ulong byteCount = _Count * 56;
         void* result;
-        // Requests of 4096 bytes or more go through AllocateLarge and smaller non-zero ones through
-        // @new. For example, 73 elements need 73 * 56 = 4088 bytes and use @new, while 74 elements
-        // need 4144 bytes and use AllocateLarge.
+        // Requests of 4096 bytes or more use AllocateLarge and smaller non-zero ones use @new.
+        // For example, 73 elements need 73 * 56 = 4088 bytes and use @new, while 74 elements need
+        // 4144 bytes and use AllocateLarge.
         if (byteCount >= 4096)
         {
             result = (void*)AllocateLarge(byteCount);
@@ -843,8 +843,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The arguments are passed in reverse order: CopyFrom takes the destination first and the
-    /// source second.
+    /// The arguments are passed in reverse order: CopyFrom takes the destination first, the source
+    /// second.
     /// </summary>
     internal static unsafe void CopyEmailNotification(database.lib.models.protobuf.EmailNotification* from, database.lib.models.protobuf.EmailNotification* to)
     {

@@ -15,8 +15,8 @@ internal partial class Module1
             ThrowBadArrayNewLength();
         }
         ulong size = count * elementSize;
-        // Requests of 4096 bytes or more go through AllocateLarge. Smaller non-zero requests use
-        // @new. A zero count or zero size returns null without allocating.
+        // Requests of 4096 bytes or more use AllocateLarge, smaller non-zero ones use @new. A
+        // zero count or zero size returns null without allocating.
         if (size >= 4096ul)
         {
             return AllocateLarge(size);
