@@ -444,12 +444,12 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsCloudClientActive(ServerLib.CloudClient* client)
 	{
-		return axrk(client);
+		return IsClientActive(client);
 	}
 
 	internal static unsafe void ProcessCwdEntry(NativeBlock1162* entry)
 	{
-		axsv(entry);
+		ProcessEntry(entry);
 	}
 
 	/// <summary>
@@ -503,7 +503,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee GetProviderTokenStatus(ServerLib.CloudClientTokenProvider* provider, wstring* token)
 	{
-		return axzd(provider, token);
+		return GetTokenStatus(provider, token);
 	}
 
 	/// <summary>
@@ -1112,11 +1112,11 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Always returns 0, whatever azlw does.
+	/// Always returns 0, whatever ResetCloudDatasetAuth does.
 	/// </summary>
 	internal static unsafe uint ResetDatasetAuth(void* ptr)
 	{
-		azlw((ServerLib.CloudDatasetAuth*)ptr);
+		ResetCloudDatasetAuth((ServerLib.CloudDatasetAuth*)ptr);
 		return 0u;
 	}
 
@@ -1277,14 +1277,14 @@ internal unsafe partial class Module1
 	{
 		if (bgbt((SagePIClientNativeWrapper.Models.Account.AccountResponseWithoutSigningKey*)_Mid) > bgbt((SagePIClientNativeWrapper.Models.Account.AccountResponseWithoutSigningKey*)_First))
 		{
-			baec(_Mid, _First);
+			SwapAccounts(_Mid, _First);
 		}
 		if (bgbt((SagePIClientNativeWrapper.Models.Account.AccountResponseWithoutSigningKey*)_Last) > bgbt((SagePIClientNativeWrapper.Models.Account.AccountResponseWithoutSigningKey*)_Mid))
 		{
-			baec(_Last, _Mid);
+			SwapAccounts(_Last, _Mid);
 			if (bgbt((SagePIClientNativeWrapper.Models.Account.AccountResponseWithoutSigningKey*)_Mid) > bgbt((SagePIClientNativeWrapper.Models.Account.AccountResponseWithoutSigningKey*)_First))
 			{
-				baec(_Mid, _First);
+				SwapAccounts(_Mid, _First);
 			}
 		}
 	}
@@ -1338,12 +1338,12 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Always passes false as the last bbqo argument. The caller's result buffer is filled in place
+	/// Always passes false as the last ExecuteRequest argument. The result buffer is filled in place
 	/// and then returned.
 	/// </summary>
 	internal static unsafe RequestLib.REQUEST_RESULT* ExecuteRequestInto(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, wstring* path, wstring* token, int priorityLevel)
 	{
-		bbqo(server, result, connectionId, path, token, priorityLevel, false);
+		ExecuteRequest(server, result, connectionId, path, token, priorityLevel, false);
 		return result;
 	}
 
@@ -1355,7 +1355,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsVersionInfoValid(ServerLib.Server* server, NativeBlock122* versionInfos)
 	{
-		return bgey(versionInfos);
+		return AreVersionInfosValid(versionInfos);
 	}
 
 	internal static unsafe void FreeCxiNodes(NativeBlock1062* nodes)

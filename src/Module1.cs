@@ -27,7 +27,7 @@ internal partial class Module1
     internal static unsafe ServerLib.DataSyncTask* AssignDataSyncTask(ServerLib.DataSyncTask* task, ServerLib.DataSyncTask* other)
     {
         // Assignment copies only the BackgroundTask base part.
-        beik((UtilsLib.BackgroundTask*)task, (UtilsLib.BackgroundTask*)other);
+        AssignBackgroundTask((UtilsLib.BackgroundTask*)task, (UtilsLib.BackgroundTask*)other);
         return task;
     }
 
@@ -157,12 +157,12 @@ internal partial class Module1
     internal static unsafe void StartInactivityThread(ServerLib.DriveDatasetInactivityManager* manager)
     {
         // The manager is started through its Thread base, so Thread must be its first base.
-        beiu((UtilsLib.Thread*)manager);
+        StartUtilsThread((UtilsLib.Thread*)manager);
     }
 
     internal static unsafe void StopInactivityThread(ServerLib.DriveDatasetInactivityManager* manager)
     {
-        beit((UtilsLib.Thread*)manager);
+        StopUtilsThread((UtilsLib.Thread*)manager);
     }
 
     internal static unsafe void ReleaseBeq(NativeInterop.beq* block)
@@ -193,12 +193,12 @@ internal partial class Module1
     internal static unsafe void StartSleepThread(ServerLib.DriveDatasetSleepManager* manager)
     {
         // Shares the thread start used by the inactivity manager.
-        beiu((UtilsLib.Thread*)manager);
+        StartUtilsThread((UtilsLib.Thread*)manager);
     }
 
     internal static unsafe void StopSleepThread(ServerLib.DriveDatasetSleepManager* manager)
     {
-        beit((UtilsLib.Thread*)manager);
+        StopUtilsThread((UtilsLib.Thread*)manager);
     }
 
     internal static unsafe uint GetSleepIntervalMs(ServerLib.DriveDatasetSleepManager* manager)
@@ -447,7 +447,7 @@ internal partial class Module1
 
     internal static unsafe ServerLib.DriveCommandHandler* AssignDriveCommandHandler(ServerLib.DriveCommandHandler* handler, ServerLib.DriveCommandHandler* other)
     {
-        aodk((NativeInterop.aba*)handler, (NativeInterop.aba*)other);
+        CopyHeldPointer((NativeInterop.aba*)handler, (NativeInterop.aba*)other);
         return handler;
     }
 
@@ -590,8 +590,8 @@ internal partial class Module1
 
     internal static unsafe uint GetFileScopeCloudClientStatus(ServerLib.FileScopeCloudClient* client)
     {
-        // The status comes from aotv. Reset and Dispose do nothing.
-        return aotv(client);
+        // The status comes from GetClientStatus. Reset and Dispose do nothing.
+        return GetClientStatus(client);
     }
 
     internal static unsafe void ReleaseAds(NativeInterop.ads* block)
@@ -666,7 +666,7 @@ internal partial class Module1
 
     internal static unsafe void RunJobCleanup(ServerLib.Job* pJob)
     {
-        apea(pJob);
+        CleanUpJob(pJob);
     }
 
     internal static unsafe void ReleaseAll(NativeInterop.all* block)
@@ -745,7 +745,7 @@ internal partial class Module1
     {
         // The predicate argument is not read. The job pointer is taken from the first field of the
         // element.
-        return apdt(*(ServerLib.Job**)job) != UtilsLib.JobState.Completed;
+        return GetJobState(*(ServerLib.Job**)job) != UtilsLib.JobState.Completed;
     }
 
     internal static unsafe void DeleteMigrationSuitabilityJobHandle(NativeInterop.bjq* handle)
@@ -809,13 +809,13 @@ internal partial class Module1
 
     internal static unsafe ServerLib.MigrationSuitabilityTask* AssignMigrationSuitabilityTask(ServerLib.MigrationSuitabilityTask* task, ServerLib.MigrationSuitabilityTask* other)
     {
-        beik((UtilsLib.BackgroundTask*)task, (UtilsLib.BackgroundTask*)other);
+        AssignBackgroundTask((UtilsLib.BackgroundTask*)task, (UtilsLib.BackgroundTask*)other);
         return task;
     }
 
     internal static unsafe bool RunMigrationSuitabilityCheck(ServerLib.MigrationSuitabilityJob* job)
     {
-        return apmt(job, 1);
+        return RunCheck(job, 1);
     }
 
     /// <summary>

@@ -378,32 +378,32 @@ internal partial class Module1
     /// <summary>
     /// Queries: each answer is read from the first field of the object given.
     /// </summary>
-    internal static unsafe UtilsLib.JobState apdt(ServerLib.Job* job)
+    internal static unsafe UtilsLib.JobState GetJobState(ServerLib.Job* job)
     {
         return *(UtilsLib.JobState*)job;
     }
 
-    internal static unsafe uint aotv(ServerLib.FileScopeCloudClient* client)
+    internal static unsafe uint GetClientStatus(ServerLib.FileScopeCloudClient* client)
     {
         return *(uint*)client;
     }
 
-    internal static unsafe bool axrk(ServerLib.CloudClient* client)
+    internal static unsafe bool IsClientActive(ServerLib.CloudClient* client)
     {
         return *(bool*)client;
     }
 
-    internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee axzd(ServerLib.CloudClientTokenProvider* provider, wstring* token)
+    internal static unsafe RequestLib.HttpStatusCode.eHttpStatusCodee GetTokenStatus(ServerLib.CloudClientTokenProvider* provider, wstring* token)
     {
         return *(RequestLib.HttpStatusCode.eHttpStatusCodee*)provider;
     }
 
-    internal static unsafe bool bgey(NativeBlock122* versionInfos)
+    internal static unsafe bool AreVersionInfosValid(NativeBlock122* versionInfos)
     {
         return *(bool*)versionInfos;
     }
 
-    internal static unsafe bool apmt(ServerLib.MigrationSuitabilityJob* job, int mode)
+    internal static unsafe bool RunCheck(ServerLib.MigrationSuitabilityJob* job, int mode)
     {
         return *(bool*)job;
     }
@@ -416,7 +416,7 @@ internal partial class Module1
     /// <summary>
     /// Swaps two 200-byte account records.
     /// </summary>
-    internal static unsafe void baec(SagePIClientNativeWrapper.Models.Account.AccountResponse* left, SagePIClientNativeWrapper.Models.Account.AccountResponse* right)
+    internal static unsafe void SwapAccounts(SagePIClientNativeWrapper.Models.Account.AccountResponse* left, SagePIClientNativeWrapper.Models.Account.AccountResponse* right)
     {
         SwapBytes(left, right, 200);
     }
@@ -424,7 +424,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the held pointer.
     /// </summary>
-    internal static unsafe void aodk(aba* target, aba* source)
+    internal static unsafe void CopyHeldPointer(aba* target, aba* source)
     {
         *(void**)target = *(void**)source;
     }
@@ -432,7 +432,7 @@ internal partial class Module1
     /// <summary>
     /// Server calls that change nothing here.
     /// </summary>
-    internal static unsafe void apea(ServerLib.Job* job)
+    internal static unsafe void CleanUpJob(ServerLib.Job* job)
     {
     }
 
@@ -440,27 +440,27 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void axsv(NativeBlock1162* entry)
+    internal static unsafe void ProcessEntry(NativeBlock1162* entry)
     {
     }
 
-    internal static unsafe void azlw(ServerLib.CloudDatasetAuth* auth)
+    internal static unsafe void ResetCloudDatasetAuth(ServerLib.CloudDatasetAuth* auth)
     {
     }
 
-    internal static unsafe void bbqo(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, wstring* path, wstring* token, int priorityLevel, bool flag)
+    internal static unsafe void ExecuteRequest(ServerLib.Server* server, RequestLib.REQUEST_RESULT* result, long connectionId, wstring* path, wstring* token, int priorityLevel, bool flag)
     {
     }
 
-    internal static unsafe void beik(UtilsLib.BackgroundTask* task, UtilsLib.BackgroundTask* other)
+    internal static unsafe void AssignBackgroundTask(UtilsLib.BackgroundTask* task, UtilsLib.BackgroundTask* other)
     {
     }
 
-    internal static unsafe void beit(UtilsLib.Thread* thread)
+    internal static unsafe void StopUtilsThread(UtilsLib.Thread* thread)
     {
     }
 
-    internal static unsafe void beiu(UtilsLib.Thread* thread)
+    internal static unsafe void StartUtilsThread(UtilsLib.Thread* thread)
     {
     }
 }
