@@ -16,7 +16,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -24,7 +24,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -32,7 +32,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -40,7 +40,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -48,7 +48,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -56,7 +56,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -64,7 +64,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -72,7 +72,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -80,7 +80,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -88,7 +88,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -96,7 +96,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -104,7 +104,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -120,7 +120,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -136,7 +136,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -297,7 +297,7 @@ internal unsafe partial class Module1
 		if (clientFile != null)
 		{
 			DestroyClientFile(clientFile);
-			delete((void*)clientFile, 160uL);
+			delete(clientFile, 160uL);
 		}
 	}
 
@@ -433,7 +433,7 @@ internal unsafe partial class Module1
 		if (file != null)
 		{
 			DestroyUtilsFile(file);
-			delete((void*)file, 72uL);
+			delete(file, 72uL);
 		}
 	}
 
@@ -459,7 +459,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 16uL);
+			delete(block, 16uL);
 		}
 	}
 
@@ -470,7 +470,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 24uL);
+			delete(block, 24uL);
 		}
 	}
 
@@ -481,7 +481,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 32uL);
+			delete(block, 32uL);
 		}
 	}
 
@@ -489,7 +489,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 16uL);
+			delete(block, 16uL);
 		}
 	}
 
@@ -497,7 +497,7 @@ internal unsafe partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)block, 40uL);
+			delete(block, 40uL);
 		}
 	}
 
@@ -549,7 +549,7 @@ internal unsafe partial class Module1
 				// it. After ConstructCloudManager returns, the block belongs to the manager.
 				if (!flag)
 				{
-					delete((void*)ptr, 560uL);
+					delete(ptr, 560uL);
 				}
 			}
 			// If new returned null, cloudManager stays null; the next call will try to create the
@@ -599,7 +599,7 @@ internal unsafe partial class Module1
 		if (cloudDatasetAuth != null)
 		{
 			DestroyCloudDatasetAuth(cloudDatasetAuth);
-			delete((void*)cloudDatasetAuth, 264uL);
+			delete(cloudDatasetAuth, 264uL);
 		}
 	}
 
@@ -771,7 +771,7 @@ internal unsafe partial class Module1
 		if (clientHandshake != null)
 		{
 			DestroyClientHandshake(clientHandshake);
-			delete((void*)clientHandshake, 88uL);
+			delete(clientHandshake, 88uL);
 		}
 	}
 
@@ -923,7 +923,7 @@ internal unsafe partial class Module1
 			{
 				if (!flag)
 				{
-					delete((void*)ptr, 88uL);
+					delete(ptr, 88uL);
 				}
 			}
 			deletionManager = ptr2;
@@ -971,7 +971,7 @@ internal unsafe partial class Module1
 		if (file != null)
 		{
 			DestroyServerFile(file);
-			delete((void*)file, 88uL);
+			delete(file, 88uL);
 		}
 	}
 
@@ -1035,7 +1035,7 @@ internal unsafe partial class Module1
 			{
 				if (!flag)
 				{
-					delete((void*)ptr, 280uL);
+					delete(ptr, 280uL);
 				}
 			}
 			notificationManager = ptr2;
@@ -1427,7 +1427,7 @@ internal unsafe partial class Module1
 		{
 			ServerLib.OrgServiceCompanyDetailsPatcher* ptr = (ServerLib.OrgServiceCompanyDetailsPatcher*)num;
 			DestroyOrgServiceCompanyDetailsPatcher(ptr);
-			delete((void*)ptr, 256uL);
+			delete(ptr, 256uL);
 		}
 	}
 
@@ -1447,7 +1447,7 @@ internal unsafe partial class Module1
 		{
 			ServerLib.Office365BackgroundTaskManager* ptr = (ServerLib.Office365BackgroundTaskManager*)num;
 			DestroyOffice365BackgroundTaskManager(ptr);
-			delete((void*)ptr, 272uL);
+			delete(ptr, 272uL);
 		}
 	}
 

@@ -52,11 +52,11 @@ internal partial class Module1
         // 4144 bytes and use AllocateLarge.
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
@@ -83,11 +83,11 @@ internal partial class Module1
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
@@ -148,11 +148,11 @@ internal partial class Module1
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
@@ -249,11 +249,11 @@ internal partial class Module1
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
@@ -278,11 +278,11 @@ internal partial class Module1
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
@@ -317,11 +317,11 @@ internal partial class Module1
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
@@ -828,11 +828,11 @@ internal partial class Module1
         void* result;
         if (byteCount >= 4096)
         {
-            result = (void*)AllocateLarge(byteCount);
+            result = AllocateLarge(byteCount);
         }
         else if (byteCount != 0L)
         {
-            result = (void*)@new(byteCount);
+            result = @new(byteCount);
         }
         else
         {
