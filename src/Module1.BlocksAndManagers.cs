@@ -759,7 +759,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsNonNullHandle(ur* _Left, void* nullValue)
 	{
-		return (*(long*)_Left != 0) ? true : false;
+		return *(long*)_Left != 0;
 	}
 
 	/// <summary>
@@ -1046,7 +1046,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsNonNullCtz(NativeBlock024* holder)
 	{
-		return (*(long*)holder != 0) ? true : false;
+		return *(long*)holder != 0;
 	}
 
 	internal static unsafe daa* InitDaaFromHandle(daa* iterator, ur* _Parg, _Container_base0* _Pvector)
@@ -1226,7 +1226,7 @@ internal unsafe partial class Module1
 	/// is also run the other way round, but that result is discarded and false is returned anyway.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAirLessThan(NativeBlock051* left, NativeBlock051* _Right)
+	internal static unsafe bool IsHeldStringLessThan(NativeBlock051* left, NativeBlock051* _Right)
 	{
 		wstring* right = (wstring*)(*(long*)_Right);
 		if (CompareWideStrings((wstring*)(*(long*)left), right) >= 0)
@@ -1434,7 +1434,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HasDerPointer(der* holder)
 	{
-		return (*(long*)holder != 0) ? true : false;
+		return *(long*)holder != 0;
 	}
 
 	/// <summary>

@@ -379,8 +379,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsPreV30Client(wstring* version)
     {
-        Version result = null;
-        return (byte)((Version.TryParse(ToManagedString(version), out result) && result.Major < 30) ? 1 : 0) != 0;
+        return Version.TryParse(ToManagedString(version), out Version result) && result.Major < 30;
     }
 
     /// <summary>
@@ -1014,25 +1013,14 @@ internal partial class Module1
     internal static unsafe long* FindLongValue(long* _First, long* _Last, long* _Val)
     {
         long value = *_Val;
-        int inRange;
-        if (long.MinValue <= value && value <= long.MaxValue)
-        {
-            inRange = 1;
-        }
-        else
-        {
-            inRange = 0;
-        }
-
-        if ((byte)inRange == 0)
+        if (!(long.MinValue <= value && value <= long.MaxValue))
         {
             return _Last;
         }
 
-        long val = value;
         // The value is passed as its raw 64-bit pattern, so negative numbers are matched bit for
         // bit.
-        return (long*)__std_find_trivial_8((void*)_First, (void*)_Last, (ulong)val);
+        return (long*)__std_find_trivial_8(_First, _Last, (ulong)value);
     }
 
     internal static unsafe void DeallocateBxb(NativeRecord085* self, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)

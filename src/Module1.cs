@@ -94,8 +94,8 @@ internal partial class Module1
 
     internal static unsafe void* DeletePiError(SagePIClientNativeWrapper.Models.Error.PIError* error, uint flags)
     {
-        // DestroyPIError always runs. Bit 0 of flags decides whether the 136-byte storage is also
-        // freed. The pointer is returned either way, so after freeing it must not be dereferenced.
+        // DestroyPIError always runs. Bit 0 of flags decides if the 136-byte storage is freed. The
+        // pointer is returned either way, so after freeing it must not be dereferenced.
         DestroyPIError(error);
         if ((flags & 1u) != 0u)
         {
@@ -277,11 +277,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns true when left is at least right * 1000000, despite the name. Example: right = 2 and
+    /// Returns true when left is at least right * 1000000. Example: right = 2 and
     /// left = 2000000 gives true, while left = 1999999 gives false. A large right can overflow the
     /// multiply.
     /// </summary>
-    internal static unsafe bool IsEarlierThanScaled(NativeInterop.chrono.uy* left, NativeInterop.chrono.wg* right)
+    internal static unsafe bool IsAtLeastScaled(NativeInterop.chrono.uy* left, NativeInterop.chrono.wg* right)
     {
         return !(*(long*)left < *(long*)right * 1000000L);
     }

@@ -44,9 +44,9 @@ public unsafe class RuleTests
 
         long left = 2000000;
         long right = 2;
-        Assert.True(Module1.IsEarlierThanScaled((NativeInterop.chrono.uy*)&left, (NativeInterop.chrono.wg*)&right));
+        Assert.True(Module1.IsAtLeastScaled((NativeInterop.chrono.uy*)&left, (NativeInterop.chrono.wg*)&right));
         left = 1999999;
-        Assert.False(Module1.IsEarlierThanScaled((NativeInterop.chrono.uy*)&left, (NativeInterop.chrono.wg*)&right));
+        Assert.False(Module1.IsAtLeastScaled((NativeInterop.chrono.uy*)&left, (NativeInterop.chrono.wg*)&right));
     }
 
     [Fact]
@@ -85,13 +85,13 @@ public unsafe class RuleTests
     }
 
     [Fact]
-    public void IsAirLessThanComparesTheHeldStrings()
+    public void IsHeldStringLessThanComparesTheHeldStrings()
     {
         wstring* apple = TestMemory.Text("apple");
         wstring* pear = TestMemory.Text("pear");
-        Assert.True(Module1.IsAirLessThan((NativeBlock051*)&apple, (NativeBlock051*)&pear));
-        Assert.False(Module1.IsAirLessThan((NativeBlock051*)&apple, (NativeBlock051*)&apple));
-        Assert.False(Module1.IsAirLessThan((NativeBlock051*)&pear, (NativeBlock051*)&apple));
+        Assert.True(Module1.IsHeldStringLessThan((NativeBlock051*)&apple, (NativeBlock051*)&pear));
+        Assert.False(Module1.IsHeldStringLessThan((NativeBlock051*)&apple, (NativeBlock051*)&apple));
+        Assert.False(Module1.IsHeldStringLessThan((NativeBlock051*)&pear, (NativeBlock051*)&apple));
         NativeMemory.Free(apple);
         NativeMemory.Free(pear);
     }
