@@ -141,9 +141,7 @@ namespace NativeInterop
     internal struct bdl { }
     internal struct bdn { }
     internal struct bdt { }
-    internal struct bdx { }
     internal struct bdy { }
-    internal struct bea { }
     internal struct bed { }
     internal struct bee { }
     internal struct bef { }
@@ -255,7 +253,6 @@ namespace NativeInterop
     internal struct blu { }
     internal struct bml { }
     internal struct bmo { }
-    internal struct bmt { }
     internal struct bnd { }
     internal struct bne { }
     internal struct bng { }
@@ -349,9 +346,6 @@ namespace NativeInterop
     internal struct djn { }
     internal struct djo { }
     internal struct dkj { }
-    internal struct dkk { }
-    internal struct dkl { }
-    internal struct dkn { }
     internal struct FortyByteBufferA { }
     internal struct NativeBlock004 { }
     internal struct NativeBlock0142 { }
@@ -457,32 +451,15 @@ namespace NativeInterop
     internal struct OpaqueBlock16Set017 { }
     internal struct OpaqueBlock16Set019 { }
     internal struct OpaqueBlock16Set020 { }
-    internal struct OpaqueBlock16Set070 { }
     internal struct OpaqueBlock16Set071 { }
     internal struct OpaqueBlock16Set072 { }
     internal struct OpaqueBlock16Set073 { }
-    internal struct OpaqueBlock16Set074 { }
     internal struct OpaqueBlock16Set075 { }
     internal struct OpaqueBlock16Set077 { }
     internal struct OpaqueBlock16Set078 { }
-    internal struct OpaqueBlock16Set081 { }
-    internal struct OpaqueBlock16Set082 { }
-    internal struct OpaqueBlock16Set085 { }
-    internal struct OpaqueBlock16Set086 { }
-    internal struct OpaqueBlock16Set089 { }
-    internal struct OpaqueBlock16Set091 { }
-    internal struct OpaqueBlock16Set094 { }
     internal struct OpaqueBlock16Set095 { }
-    internal struct OpaqueBlock16Set097 { }
     internal struct OpaqueBlock16Set098 { }
-    internal struct OpaqueBlock16Set100 { }
-    internal struct OpaqueBlock16Set101 { }
-    internal struct OpaqueBlock16Set102 { }
-    internal struct OpaqueBlock16Set104 { }
     internal struct OpaqueBlock16Set106 { }
-    internal struct OpaqueBlock16Set107 { }
-    internal struct OpaqueBlock16Set108 { }
-    internal struct OpaqueBlock16Set109 { }
     internal struct OpaqueBlock8Set025 { }
     internal struct OpaqueBlock8Set026 { }
     internal struct OpaqueBlock8Set027 { }
